@@ -1,0 +1,27 @@
+// Stand-in for android.content.Context: the app's context on this machine.
+using System;
+
+namespace Android.Content
+{
+    public partial class Context : Java.Lang.Object
+    {
+        public virtual ContentResolver ContentResolver { get; } = new ContentResolver();
+
+        public virtual Context ApplicationContext => Android.App.Application.Context;
+
+        public virtual Context BaseContext => this;
+
+        public virtual string PackageName => "com.galbevan.droid";
+
+        /// <summary>The system service registered under the name, or null.</summary>
+        public virtual Java.Lang.Object GetSystemService(string name)
+        {
+            return Android.App.Host.GetSystemService(name);
+        }
+
+        public virtual void StartActivity(Intent intent)
+        {
+            Android.App.Host.StartActivity(this, intent);
+        }
+    }
+}
