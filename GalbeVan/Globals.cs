@@ -1,0 +1,7 @@
+namespace GalbeVan
+{
+    /// <summary>App-wide names and enums.</summary>
+    public static partial class Globals
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace GalbeVan.TranslationResources
+{
+    /// <summary>The app's texts (German).</summary>
+    public static partial class AppResources
+    {
+        public static string ok => "OK";
+        public static string ja => "Ja";
+        public static string nein => "Nein";
+        public static string abbrechen => "Abbrechen";
+        public static string es_ist_ein_fehler_aufgetreten => "Es ist ein Fehler aufgetreten.";
+        public static string keine_daten => "Keine Daten vorhanden.";
+        public static string speicherort_waehlen => "Speicherort wählen";
+    }
+}
