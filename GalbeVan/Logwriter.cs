@@ -37,19 +37,5 @@ namespace GalbeVan
                 }
             }
         }
-
-        public static void WriteDebugTSELog(string message)
-        {
-            lock (s_Lock)
-            {
-                try
-                {
-                    File.AppendAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), GetDebugTSELogFileName()), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + message + Environment.NewLine);
-                }
-                catch (Exception)
-                {
-                }
-            }
-        }
     }
 }
