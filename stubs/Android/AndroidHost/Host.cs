@@ -26,6 +26,11 @@ namespace Android.App
         /// <summary>Everything the app showed to the user (alerts, toasts, opened addresses), newest last.</summary>
         public static List<string> Shown { get; } = new List<string>();
 
+        /// <summary>Answers a yes/no question that the app asks; by default the user says yes.</summary>
+        public static Func<string, bool> ConfirmAnswer { get; set; } = message => true;
+
+        public static bool Confirm(string message) => ConfirmAnswer(message);
+
         private static readonly Dictionary<string, Java.Lang.Object> s_Services = new Dictionary<string, Java.Lang.Object>();
 
         /// <summary>Prints a line of what the app shows and keeps it for tests.</summary>
