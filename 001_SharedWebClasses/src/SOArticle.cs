@@ -87,16 +87,13 @@ namespace SharedWebClasses
 
         #region properties
 
-        /// <summary>
-        /// The notification name here is the field name, not the property name.
-        /// </summary>
         public int ArticleID
         {
             get { return m_ArticleID; }
             set
             {
                 m_ArticleID = value;
-                OnPropertyChanged("m_ArticleID");
+                OnPropertyChanged("ArticleID");
             }
         }
 
@@ -361,6 +358,7 @@ namespace SharedWebClasses
             // shares the Allergens list with the source article.
             clo.ArticleOptions = null;
             clo.ArticleOptions = new ObservableCollection<SOArticleOption>();
+            clo.ArticleOptions.CollectionChanged += clo.ArticleOptions_CollectionChanged;
             if (ArticleOptions != null)
             {
                 foreach (var curOption in ArticleOptions) { clo.AddArticleOption(curOption.Clone()); }

@@ -88,6 +88,7 @@ namespace SharedWebClasses
             {
                 foreach (SOArticleOptionDetail curDetail in Details)
                 {
+                    curDetail.Parent = this;
                     curDetail.PropertyChanged -= Detail_PropertyChanged;
                     curDetail.PropertyChanged += Detail_PropertyChanged;
                 }
@@ -127,8 +128,7 @@ namespace SharedWebClasses
             set
             {
                 m_OptionIDType = value;
-                // The notification name here is the field name, not the property name.
-                OnPropertyChanged("m_OptionIDType");
+                OnPropertyChanged("OptionIDType");
             }
         }
 
@@ -310,7 +310,7 @@ namespace SharedWebClasses
 
         /// <summary>
         /// For example, with 5 details and a count of 3 the text is "▼ Weitere 2 anzeigen". With
-        /// fewer than 3 details the text is "".
+        /// 3 or fewer details the text is "".
         /// </summary>
         public String ExpandOptionsText
         {
@@ -318,7 +318,7 @@ namespace SharedWebClasses
             {
                 if(IsExpanded)
                     return "▲ Weniger anzeigen";            
-                if (Details == null || Details.Count < mAlwaysVisibleCount)
+                if (Details == null || Details.Count <= mAlwaysVisibleCount)
                     return "";
                 return $"▼ Weitere {Details.Count - mAlwaysVisibleCount} anzeigen";
             }
@@ -352,8 +352,7 @@ namespace SharedWebClasses
             detail.PropertyChanged += Detail_PropertyChanged;
         }
         /// <summary>
-        /// Detail clones still point to the original option as their Parent, and the clone does not
-        /// subscribe to their changes until RefreshPropertyChangeEvents is called.
+        /// Detail clones get the clone as their Parent, and the clone subscribes to their changes.
         /// </summary>
         public SOArticleOption Clone()
         {
@@ -367,6 +366,7 @@ namespace SharedWebClasses
                     clo.Details.Add(curDetail.Clone());
                 }
             }
+            clo.RefreshPropertyChangeEvents();
 
             return clo;
         }

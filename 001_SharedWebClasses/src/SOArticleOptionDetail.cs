@@ -28,10 +28,9 @@ namespace SharedWebClasses
         #region private members
 
         /// <summary>
-        /// Per instance and set to 2, unlike the option's shared count of 3, so IsVisible forces
-        /// only Index 0 and 1 to be visible.
+        /// The same count as the option's: IsVisible forces Index 0 to 2 to be visible.
         /// </summary>
-        int mAlwaysVisibleCount = 2;
+        int mAlwaysVisibleCount = 3;
 
         bool m_IsVisible;
         int m_OrderedQuantity;
@@ -147,9 +146,9 @@ namespace SharedWebClasses
         }
 
         /// <summary>
-        /// Deselecting sets the quantity to 0. Selecting sets the quantity to 1 only if the parent
-        /// still has room under MaxChoiceCount (0 means no limit); otherwise the selection is
-        /// reverted. The set and reset recurse through OrderedQuantity.
+        /// Deselecting sets the quantity to 0. Selecting sets the quantity to 1 only if the other
+        /// selected details leave room under MaxChoiceCount (0 means no limit); otherwise the
+        /// selection and the quantity are reverted. The set and reset recurse through OrderedQuantity.
         /// </summary>
         public bool IsSelected
         {
@@ -161,10 +160,13 @@ namespace SharedWebClasses
                     OrderedQuantity = 0;
                 if (value == true && Parent != null)
                 {
-                    if (Parent.ChoiceCount < Parent.MaxChoiceCount || Parent.MaxChoiceCount == 0)
+                    if (Parent.ChoiceCount - m_OrderedQuantity < Parent.MaxChoiceCount || Parent.MaxChoiceCount == 0)
                         OrderedQuantity = 1;
                     else
+                    {
                         m_IsSelected = false;
+                        m_OrderedQuantity = 0;
+                    }
                 }
                 OnPropertyChanged("IsSelected");
             }

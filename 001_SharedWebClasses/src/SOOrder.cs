@@ -68,6 +68,7 @@ namespace SharedWebClasses
                 OnPropertyChanged("TotalPrice");
                 OnPropertyChanged("TotalPriceString");
                 OnPropertyChanged("ArticleNameWithSinglePrice");
+                OnPropertyChanged("HintForComment");
             }
         }
 
@@ -82,6 +83,7 @@ namespace SharedWebClasses
                 OnPropertyChanged( "Article");
                 OnPropertyChanged("TotalPrice");
                 OnPropertyChanged("TotalPriceString");
+                OnPropertyChanged("ArticleNameWithSinglePrice");
             } else if( e.PropertyName == "ArticleName")
             {
                 OnPropertyChanged("ArticleNameWithSinglePrice");
