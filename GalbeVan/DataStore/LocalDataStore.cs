@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using GalbeVan.Classes;
+using GalbeVan.Interfaces;
+using SQLite;
+using Xamarin.Forms;
+using static GalbeVan.Common.CommonEnums;
+
+namespace GalbeVan.DataStore
+{
+    /// <summary>
+    /// The app's data on three SQLite files: the system database (articles, customers, vouchers,
+    /// settings), the journal (receipts, cash balances) and the master data protocol.
+    /// </summary>
+    public class LocalDataStore
+    {
+        public const string SystemDBFileName = "SystemDB.db3";
+        public const string JournalDBFileName = "JournalDB.db3";
+        public const string MasterDataProtocolDBFileName = "MasterDataProtocolDB.db3";
+
+        /// <summary>The tables of each database, in the order they are created and transferred.</summary>
+        public static readonly Type[] SystemDBTables = { typeof(DBVersion), typeof(ArticleData), typeof(CustomerData), typeof(VoucherData), typeof(BackupSettings) };
+        public static readonly Type[] JournalDBTables = { typeof(DBVersion), typeof(DBJournalVariables), typeof(ReceiptData), typeof(CashBalanceData) };
+        public static readonly Type[] MasterDataProtocolDBTables = { typeof(DBVersion), typeof(ArticleMasterDataProtocolData), typeof(CashSettingsMasterDataProtocolData) };
+
+        private string m_SystemDBName;
+        private string m_JournalDBName;
+        private string m_MasterDataProtocolDBName;
+
+        public SQLiteConnection SystemDB { get; private set; }
+        public SQLiteConnection JournalDB { get; private set; }
+        public SQLiteConnection MasterDataProtocolDB { get; private set; }
+
+        /// <summary>Opens (and creates) the app's databases in the local folder.</summary>
+        public static Task<LocalDataStore> GetInstanceAsync()
+        {
+            return Task.FromResult(Open(SystemDBFileName, JournalDBFileName, MasterDataProtocolDBFileName));
+        }
+
+        /// <summary>
+        /// Opens (and creates) a store on other files, for an import or an export; a null path
+        /// leaves that database out.
+        /// </summary>
+        public static Task<LocalDataStore> GetInstanceForEnterpriseBackupAsync(string systemDBPath, string journalDBPath, string masterDataProtocolDBPath)
+        {
+            return Task.FromResult(Open(systemDBPath, journalDBPath, masterDataProtocolDBPath));
+        }
+
+        private static LocalDataStore Open(string systemDB, string journalDB, string masterDataProtocolDB)
+        {
+            var sqlite = DependencyService.Get<ISQLite>();
+            var store = new LocalDataStore();
+            if (systemDB != null)
+            {
+                store.m_SystemDBName = Path.GetFileName(systemDB);
+                store.SystemDB = CreateTables(sqlite.GetConnection(systemDB, false, DBTypeEnum.Main), SystemDBTables);
+            }
+            if (journalDB != null)
+            {
+                store.m_JournalDBName = Path.GetFileName(journalDB);
+                store.JournalDB = CreateTables(sqlite.GetConnection(journalDB, false, DBTypeEnum.Journal), JournalDBTables);
+                if (store.JournalDB.Table<DBJournalVariables>().FirstOrDefault() == null)
+                {
+                    store.JournalDB.Insert(new DBJournalVariables() { Id = 1, CreateDateUTC = DateTime.UtcNow });
+                }
+            }
+            if (masterDataProtocolDB != null)
+            {
+                store.m_MasterDataProtocolDBName = Path.GetFileName(masterDataProtocolDB);
+                store.MasterDataProtocolDB = CreateTables(sqlite.GetConnection(masterDataProtocolDB, false, DBTypeEnum.Master), MasterDataProtocolDBTables);
+            }
+            return store;
+        }
+
+        private static SQLiteConnection CreateTables(SQLiteConnection connection, Type[] tables)
+        {
+            foreach (var table in tables)
+            {
+                connection.CreateTable(table);
+            }
+            if (connection.Table<DBVersion>().FirstOrDefault() == null)
+            {
+                connection.Insert(new DBVersion() { Id = 1, Version = 1 });
+            }
+            return connection;
+        }
+
+        public string GetSystemDBName()
+        {
+            return m_SystemDBName;
+        }
+
+        public string GetJournalDBName()
+        {
+            return m_JournalDBName;
+        }
+
+        public string GetMasterDataProtocolDBName()
+        {
+            return m_MasterDataProtocolDBName;
+        }
+
+        public void CloseDatabases()
+        {
+            SystemDB?.Close();
+            JournalDB?.Close();
+            MasterDataProtocolDB?.Close();
+        }
+
+        public List<ArticleData> GetArticles()
+        {
+            return SystemDB.Table<ArticleData>().ToList();
+        }
+
+        public List<CustomerData> GetCustomers()
+        {
+            return SystemDB.Table<CustomerData>().ToList();
+        }
+
+        public List<VoucherData> GetVouchers()
+        {
+            return SystemDB.Table<VoucherData>().ToList();
+        }
+
+        public BackupSettings GetBackupSettings()
+        {
+            return SystemDB.Table<BackupSettings>().FirstOrDefault();
+        }
+
+        public void SaveCashBalance(CashBalanceData cashBalance)
+        {
+            JournalDB.Insert(cashBalance);
+        }
+    }
+}
