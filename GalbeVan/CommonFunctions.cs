@@ -1,0 +1,17 @@
+using System;
+
+namespace GalbeVan
+{
+    /// <summary>Helpers used all over the app.</summary>
+    public static partial class CommonFunctions
+    {
+        public static class Convert
+        {
+            /// <summary>The local time of a UTC time stamp.</summary>
+            public static DateTime ConvertUTCToLocalTime(DateTime utcTime)
+            {
+                return DateTime.SpecifyKind(utcTime, DateTimeKind.Utc).ToLocalTime();
+            }
+        }
+    }
+}

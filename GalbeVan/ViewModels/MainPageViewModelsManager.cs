@@ -1,0 +1,29 @@
+using System;
+using GalbeVan.Interfaces;
+using static GalbeVan.DSFinV_K.TSE.TSEProcessing;
+
+namespace GalbeVan.ViewModels
+{
+    /// <summary>Holds the view models of the main page.</summary>
+    public partial class MainPageViewModelsManager
+    {
+        public static MainPageViewModelsManager Instance { get; } = new MainPageViewModelsManager();
+
+        /// <summary>Records the outcome of an export into a picked folder.</summary>
+        public void HandleExportResult(ExportResult result)
+        {
+            if (result == null)
+                return;
+            Logwriter.WriteLog(result.Success ? "Export: " + result.ExportPath : "Export failed: " + result.ErrorMessage, "MainPageViewModelsManager.HandleExportResult");
+        }
+
+        /// <summary>Records the outcome of a DSFinV-K export with the cash balances it covers.</summary>
+        public void HandleDSFinVKExportResult(ExportResult result, TSEDataExportResult tseExportResult, DateTime firstCashBalanceStart, DateTime lastCashBalanceEnd, int numberOfCashBalances)
+        {
+            if (result == null)
+                return;
+            string balances = " (" + numberOfCashBalances + " cash balances " + firstCashBalanceStart.ToString("yyyy-MM-dd HH:mm:ss") + " - " + lastCashBalanceEnd.ToString("yyyy-MM-dd HH:mm:ss") + ", TSE " + (tseExportResult?.ExportData?.Length ?? 0) + " bytes)";
+            Logwriter.WriteLog((result.Success ? "DSFinV-K export: " + result.ExportPath : "DSFinV-K export failed: " + result.ErrorMessage) + balances, "MainPageViewModelsManager.HandleDSFinVKExportResult");
+        }
+    }
+}
