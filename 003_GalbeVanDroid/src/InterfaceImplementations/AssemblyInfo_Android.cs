@@ -3,6 +3,7 @@ using Android.Content;
 using GalbeVan.Interfaces;
 using GalbeVan.ViewModels;
 using System;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.AssemblyInfo_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.Bluetooth;
 using GalbeVan.Interfaces;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.Bluetooth_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {

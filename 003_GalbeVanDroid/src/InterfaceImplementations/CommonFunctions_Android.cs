@@ -9,6 +9,7 @@ using Android.Views;
 using Android.Widget;
 using Java.Util;
 using GalbeVan.Interfaces;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.CommonFunctions_Android))]
 
 
 namespace GalbeVan.Droid.InterfaceImplementations
@@ -66,11 +67,11 @@ namespace GalbeVan.Droid.InterfaceImplementations
         {
             if (date.HasValue)
             {
-                // Convert.ToInt64 rounds the fractional seconds, so sub-second precision is lost
-                // before multiplying.
+                // The fractional seconds are cut off (rounded down), so sub-second precision is
+                // lost before multiplying.
                 var unixTimeInSecs =
-                Convert.ToInt64((DateTime.SpecifyKind(date.Value, dateTimeKind)
-        .ToUniversalTime() - EpochDateTime).TotalSeconds);
+                Convert.ToInt64(Math.Floor((DateTime.SpecifyKind(date.Value, dateTimeKind)
+        .ToUniversalTime() - EpochDateTime).TotalSeconds));
                                  return (isDatarequiredInMilliSeconds ? unixTimeInSecs * 1000 : unixTimeInSecs);
                 }
 

@@ -5,6 +5,7 @@ using System;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.CustomerDisplayTCP_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {
@@ -86,7 +87,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 // operation, so a dead link may show only after a write fails.
                 if (!m_TCPClient.Connected)
                 {
-                    _ConnectionLostFunction.Invoke();
+                    _ConnectionLostFunction?.Invoke();
                     // reconnect needed
                     m_TCPClient.Close();
                     m_TCPClient = new TcpClient();

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using GalbeVan.CashEquipment.ECCardReader;
 using GalbeVan.Interfaces;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.ECCardReaderTCP_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {

@@ -1,5 +1,6 @@
 using System.Text;
 using GalbeVan.Interfaces;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.Encoding_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {

@@ -8,6 +8,7 @@ using Org.BouncyCastle.Crypto.Generators;
 using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Security;
 using SHA256 = System.Security.Cryptography.SHA256;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.ReceiptSigningCrypting_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {
@@ -86,11 +87,11 @@ namespace GalbeVan.Droid.InterfaceImplementations
                          new Org.BouncyCastle.Crypto.IO.CipherStream(memStream, null, cipher))
                     {
                         csEncrypt.Write(data, 0, data.Length);
-
-                        // In CTR mode every byte is emitted as it is written, so the buffer
-                        // already holds the full ciphertext before the stream is closed.
-                        returnDataBytes = memStream.ToArray();  // Stream in Bytes umwandeln
                     }
+
+                    // Closing the cipher stream emits the last partial block, so the buffer
+                    // holds the full ciphertext only now.
+                    returnDataBytes = memStream.ToArray();  // Stream in Bytes umwandeln
                 }
             }
             catch (Exception ex)

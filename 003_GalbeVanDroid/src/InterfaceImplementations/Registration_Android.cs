@@ -7,6 +7,7 @@ using GalbeVan.Interfaces;
 using System;
 using System.Threading.Tasks;
 using static Android.Provider.Settings;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.Registration_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {

@@ -12,6 +12,7 @@ using static GalbeVan.Common.CommonConstants;
 using static GalbeVan.Common.CommonVariables;
 using static GalbeVan.Common.CommonEnums;
 using static GalbeVan.Common.ColorSchemes;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.RoamingData_Android))]
 
 
 namespace GalbeVan.Droid.InterfaceImplementations

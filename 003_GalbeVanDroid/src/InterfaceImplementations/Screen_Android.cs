@@ -6,6 +6,7 @@ using GalbeVan.Interfaces;
 using Xamarin.Forms;
 using GalbeVan.DSFinV_K.TSE;
 using GalbeVan.Classes;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.Screen_Android))]
 
 
 namespace GalbeVan.Droid.InterfaceImplementations

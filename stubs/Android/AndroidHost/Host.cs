@@ -3,6 +3,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
@@ -30,6 +32,12 @@ namespace Android.App
         public static Func<string, bool> ConfirmAnswer { get; set; } = message => true;
 
         public static bool Confirm(string message) => ConfirmAnswer(message);
+
+        /// <summary>The screen the app runs on (a tablet-sized window); set it to play another device.</summary>
+        public static Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics { WidthPixels = 1280, Density = 1f };
+
+        /// <summary>The installed package: the app's assembly.</summary>
+        internal static Assembly PackageAssembly => AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == "GalbeVan.Droid") ?? Assembly.GetEntryAssembly();
 
         private static readonly Dictionary<string, Java.Lang.Object> s_Services = new Dictionary<string, Java.Lang.Object>();
 

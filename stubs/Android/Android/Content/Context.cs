@@ -13,6 +13,8 @@ namespace Android.Content
 
         public virtual string PackageName => "com.galbevan.droid";
 
+        public virtual Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
+
         /// <summary>The system service registered under the name, or null.</summary>
         public virtual Java.Lang.Object GetSystemService(string name)
         {

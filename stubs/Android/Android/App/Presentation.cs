@@ -1,0 +1,20 @@
+// Stand-in for android.app.Presentation: a dialog shown on another display with its own content view.
+using Android.Content;
+using Android.Views;
+
+namespace Android.App
+{
+    public class Presentation : Java.Lang.Object
+    {
+        private View m_ContentView;
+
+        public Presentation(Context outerContext, Display display)
+        {
+        }
+
+        public void SetContentView(View view)
+        {
+            m_ContentView = view;
+        }
+    }
+}
