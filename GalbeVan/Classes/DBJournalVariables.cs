@@ -10,5 +10,8 @@ namespace GalbeVan.Classes
         public int Id { get; set; }
 
         public DateTime CreateDateUTC { get; set; }
+
+        /// <summary>When the ledger bookings were last exported (DATEV or FiBu).</summary>
+        public DateTime? LastLedgerBookingExportUTC { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using SQLite;
 
 namespace GalbeVan.Classes
@@ -14,5 +15,15 @@ namespace GalbeVan.Classes
         public decimal TotalAmount { get; set; }
 
         public string CompactSignedReceipt { get; set; }
+
+        /// <summary>A receipt made in training mode (no real sale).</summary>
+        public bool IsTrainingReceipt { get; set; }
+
+        /// <summary>The number of the customer card (RFID) the receipt was paid with; null if none.</summary>
+        public string CustomerCardNumber { get; set; }
+
+        /// <summary>The positions, filled by LocalDataStore.GetReceipts when asked for.</summary>
+        [Ignore]
+        public List<ReceiptPositionData> Positions { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace GalbeVan.DEPExport
     {
         /// <summary>
         /// The signed receipts of the journal between from and to (UTC; MinValue for both = all)
-        /// in the DEP format; a null journal is the current one.
+        /// in the DEP format, or null if there are none; a null journal is the current one.
         /// </summary>
         public static Task<string> CreateDEPExportString(DateTime fromUTC, DateTime toUTC, SQLiteConnection journalDB)
         {
@@ -23,6 +23,8 @@ namespace GalbeVan.DEPExport
             {
                 receipts = receipts.Where(r => r.TimeStampUTC >= fromUTC && r.TimeStampUTC <= toUTC).ToList();
             }
+            if (receipts.Count == 0)
+                return Task.FromResult<string>(null);
 
             var group = new JObject
             {

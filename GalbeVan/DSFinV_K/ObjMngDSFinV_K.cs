@@ -139,7 +139,7 @@ namespace GalbeVan.DSFinV_K
         {
             var xml = new StringBuilder();
             xml.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<!DOCTYPE DataSet SYSTEM \"gdpdu-01-09-2004.dtd\">\r\n");
-            xml.Append("<DataSet>\r\n<Version>1.0</Version>\r\n<DataSupplier><Name>GalbeVan</Name><Location></Location><Comment>DSFinV-K</Comment></DataSupplier>\r\n<Media>\r\n<Name>DSFinV-K</Name>\r\n");
+            xml.Append("<DataSet>\r\n<Version>1.0</Version>\r\n<DataSupplier><Name>" + ObjectManagers.ObjMngLicense.Instance.GetProductNameString() + "</Name><Location></Location><Comment>DSFinV-K</Comment></DataSupplier>\r\n<Media>\r\n<Name>DSFinV-K</Name>\r\n");
             foreach (var table in s_Tables)
             {
                 xml.Append("<Table><URL>").Append(table.FileName).Append("</URL><Name>").Append(table.Name).Append("</Name>");

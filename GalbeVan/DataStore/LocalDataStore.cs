@@ -23,7 +23,7 @@ namespace GalbeVan.DataStore
 
         /// <summary>The tables of each database, in the order they are created and transferred.</summary>
         public static readonly Type[] SystemDBTables = { typeof(DBVersion), typeof(ArticleData), typeof(CustomerData), typeof(VoucherData), typeof(BackupSettings) };
-        public static readonly Type[] JournalDBTables = { typeof(DBVersion), typeof(DBJournalVariables), typeof(ReceiptData), typeof(CashBalanceData) };
+        public static readonly Type[] JournalDBTables = { typeof(DBVersion), typeof(DBJournalVariables), typeof(ReceiptData), typeof(CashBalanceData), typeof(ReceiptPositionData), typeof(LedgerBookingData) };
         public static readonly Type[] MasterDataProtocolDBTables = { typeof(DBVersion), typeof(ArticleMasterDataProtocolData), typeof(CashSettingsMasterDataProtocolData) };
 
         private string m_SystemDBName;
@@ -133,6 +133,39 @@ namespace GalbeVan.DataStore
         public void SaveCashBalance(CashBalanceData cashBalance)
         {
             JournalDB.Insert(cashBalance);
+        }
+
+        /// <summary>
+        /// The receipts from fromUTC to toUTC (both included) in journal order, normal and/or
+        /// training receipts, with their positions if asked for.
+        /// </summary>
+        public Task<List<ReceiptData>> GetReceipts(DateTime fromUTC, DateTime toUTC, bool includePositions, bool includeNonTrainingReceipts, bool includeTrainingReceipts)
+        {
+            var receipts = JournalDB.Table<ReceiptData>().Where(r => r.TimeStampUTC >= fromUTC && r.TimeStampUTC <= toUTC).OrderBy(r => r.Id).ToList()
+                .Where(r => r.IsTrainingReceipt ? includeTrainingReceipts : includeNonTrainingReceipts).ToList();
+            if (includePositions)
+            {
+                foreach (var receipt in receipts)
+                {
+                    int id = receipt.Id;
+                    receipt.Positions = JournalDB.Table<ReceiptPositionData>().Where(p => p.ReceiptId == id).OrderBy(p => p.Id).ToList();
+                }
+            }
+            return Task.FromResult(receipts);
+        }
+
+        /// <summary>The ledger bookings from fromUTC to toUTC (both included) in booking order.</summary>
+        public Task<List<LedgerBookingData>> GetLedgerBookings(DateTime fromUTC, DateTime toUTC)
+        {
+            return Task.FromResult(JournalDB.Table<LedgerBookingData>().Where(b => b.TimeStampUTC >= fromUTC && b.TimeStampUTC <= toUTC).OrderBy(b => b.Id).ToList());
+        }
+
+        public Task SaveLastLedgerBookingExportTimeUTC(DateTime timeUTC)
+        {
+            var variables = JournalDB.Table<DBJournalVariables>().First();
+            variables.LastLedgerBookingExportUTC = timeUTC;
+            JournalDB.Update(variables);
+            return Task.CompletedTask;
         }
     }
 }
