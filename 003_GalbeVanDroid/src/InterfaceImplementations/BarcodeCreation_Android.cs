@@ -5,6 +5,7 @@ using GalbeVan.Common;
 using GalbeVan.Interfaces;
 using System.IO;
 using System.Threading.Tasks;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.BarcodeCreation_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {

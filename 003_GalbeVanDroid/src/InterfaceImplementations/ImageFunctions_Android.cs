@@ -1,6 +1,7 @@
 using GalbeVan.Common;
 using GalbeVan.Interfaces;
 using System.Threading.Tasks;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.ImageFunctions_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {

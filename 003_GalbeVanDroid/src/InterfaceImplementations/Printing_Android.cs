@@ -17,6 +17,7 @@ using System.Threading.Tasks;
 
 using UsbManager = Android.Hardware.Usb.UsbManager;
 using ProtocolType = System.Net.Sockets.ProtocolType;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.Printing_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {

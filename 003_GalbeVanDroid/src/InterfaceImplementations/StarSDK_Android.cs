@@ -10,6 +10,7 @@ using GalbeVan.Classes;
 using GalbeVan.Interfaces;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.StarSDK_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {

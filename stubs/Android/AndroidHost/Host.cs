@@ -39,7 +39,10 @@ namespace Android.App
         /// <summary>The installed package: the app's assembly.</summary>
         internal static Assembly PackageAssembly => AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == "GalbeVan.Droid") ?? Assembly.GetEntryAssembly();
 
-        private static readonly Dictionary<string, Java.Lang.Object> s_Services = new Dictionary<string, Java.Lang.Object>();
+        private static readonly Dictionary<string, Java.Lang.Object> s_Services = new Dictionary<string, Java.Lang.Object>()
+        {
+            { Context.PrintService, new Android.Print.PrintManager() }
+        };
 
         /// <summary>Prints a line of what the app shows and keeps it for tests.</summary>
         public static void Show(string text)
@@ -96,5 +99,8 @@ namespace Android.App
                     return (Result.Canceled, null);
             }
         }
+
+        /// <summary>Where the system print service writes each job's document.</summary>
+        public static string PrintFolder { get; set; } = Path.Combine(Path.GetTempPath(), "galbevan-print");
     }
 }

@@ -5,6 +5,9 @@ namespace Android.Content
 {
     public partial class Context : Java.Lang.Object
     {
+        public const string PrintService = "print";
+        public const string UsbService = "usb";
+
         public virtual ContentResolver ContentResolver { get; } = new ContentResolver();
 
         public virtual Context ApplicationContext => Android.App.Application.Context;
@@ -14,6 +17,10 @@ namespace Android.Content
         public virtual string PackageName => "com.galbevan.droid";
 
         public virtual Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
+
+        public virtual Android.Content.Res.AssetManager Assets { get; } = new Android.Content.Res.AssetManager();
+
+        public virtual Android.Content.Res.Resources Resources => Android.Content.Res.Resources.System;
 
         /// <summary>The system service registered under the name, or null.</summary>
         public virtual Java.Lang.Object GetSystemService(string name)
