@@ -166,8 +166,8 @@ namespace GalbeVan.Droid
                 // Both dimensions use the same factor so the aspect ratio stays the same. For a
                 // 384-dot line and an 800x600 image the factor is 0.48, giving 384x288. Images
                 // narrower than the line are scaled up.
-                int scaledHeight = (int)(bitmap.Height * scaleAmount);
-                int scaledWidth = (int)(bitmap.Width * scaleAmount);
+                int scaledHeight = (bitmap.Height * dotsPerLine) / bitmap.Width;
+                int scaledWidth = (bitmap.Width * dotsPerLine) / bitmap.Width;
 
                 // Dots are stored row by row, so the pixel (x, y) sits at index y * width + x. The
                 // encoder relies on this layout.
@@ -201,8 +201,8 @@ namespace GalbeVan.Droid
                 BitmapData data = new BitmapData()
                 {
                     Dots = dimensions,
-                    Height = (int)(bitmap.Height * scaleAmount),
-                    Width = (int)(bitmap.Width * scaleAmount)
+                    Height = scaledHeight,
+                    Width = scaledWidth
                 };
 
                 return data;
