@@ -15,5 +15,8 @@ namespace GalbeVan.Classes
         public int Id { get; set; }
 
         public DesignEnum SelectedDesign { get; set; }
+
+        /// <summary>True: the hardware back button does nothing.</summary>
+        public bool BlockAndroidBackButton { get; set; }
     }
 }

@@ -59,6 +59,12 @@ namespace GalbeVan.DataStore
             return m_LocalViewSettings;
         }
 
+        /// <summary>True if the hardware back button is blocked on this device.</summary>
+        public bool GetBlockAndroidBackButton()
+        {
+            return GetLocalViewSettings(true).BlockAndroidBackButton;
+        }
+
         /// <summary>The settings of the printer, or null if none are stored.</summary>
         public PrinterSettings GetPrinterSettings(PrinterEnum printer)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using GalbeVan.Interfaces;
 using static GalbeVan.DSFinV_K.TSE.TSEProcessing;
 
@@ -8,6 +9,15 @@ namespace GalbeVan.ViewModels
     public partial class MainPageViewModelsManager
     {
         public static MainPageViewModelsManager Instance { get; } = new MainPageViewModelsManager();
+
+        /// <summary>The export that the user chose and that waits for the storage permission.</summary>
+        public Func<Task> CurrentExport { get; set; }
+
+        /// <summary>Runs the chosen export once the permission is granted.</summary>
+        public Task DoCurrentExport()
+        {
+            return CurrentExport?.Invoke() ?? Task.CompletedTask;
+        }
 
         /// <summary>Records the outcome of an export into a picked folder.</summary>
         public void HandleExportResult(ExportResult result)
