@@ -41,7 +41,8 @@ namespace Android.App
 
         private static readonly Dictionary<string, Java.Lang.Object> s_Services = new Dictionary<string, Java.Lang.Object>()
         {
-            { Context.PrintService, new Android.Print.PrintManager() }
+            { Context.PrintService, new Android.Print.PrintManager() },
+            { Context.UsbService, new Android.Hardware.Usb.UsbManager() }
         };
 
         /// <summary>Prints a line of what the app shows and keeps it for tests.</summary>
@@ -102,5 +103,27 @@ namespace Android.App
 
         /// <summary>Where the system print service writes each job's document.</summary>
         public static string PrintFolder { get; set; } = Path.Combine(Path.GetTempPath(), "galbevan-print");
+
+        /// <summary>The services of other apps that the app can bind to, by "package/class".</summary>
+        private static readonly Dictionary<string, Android.OS.IBinder> s_BoundServices = new Dictionary<string, Android.OS.IBinder>();
+
+        public static void RegisterBoundService(string component, Android.OS.IBinder binder) => s_BoundServices[component] = binder;
+
+        internal static bool BindService(ComponentName component, IServiceConnection conn)
+        {
+            if (component == null || s_BoundServices.TryGetValue(component.FlattenToString(), out var binder) == false)
+                return false;
+            Task.Run(() => conn.OnServiceConnected(component, binder));
+            return true;
+        }
+
+        /// <summary>Broadcast receivers that the app registered, with their actions.</summary>
+        public static List<(BroadcastReceiver Receiver, List<string> Actions)> Receivers { get; } = new List<(BroadcastReceiver, List<string>)>();
+
+        internal static void RegisterReceiver(Context context, BroadcastReceiver receiver, IntentFilter filter)
+        {
+            lock (Receivers)
+                Receivers.Add((receiver, filter.Actions));
+        }
     }
 }

@@ -14,5 +14,8 @@ namespace Android.Bluetooth
         public bool IsEnabled => false;
 
         public ICollection<BluetoothDevice> BondedDevices => new List<BluetoothDevice>();
+
+        /// <summary>The device of the address (no connection is made).</summary>
+        public BluetoothDevice GetRemoteDevice(string address) => new BluetoothDevice(address);
     }
 }

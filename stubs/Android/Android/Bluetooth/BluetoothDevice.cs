@@ -10,5 +10,12 @@ namespace Android.Bluetooth
         public string Name { get; }
 
         public string Address { get; }
+
+        internal BluetoothDevice(string address)
+        {
+            Address = address;
+        }
+
+        public BluetoothSocket CreateRfcommSocketToServiceRecord(Java.Util.UUID uuid) => new BluetoothSocket();
     }
 }

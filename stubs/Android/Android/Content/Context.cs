@@ -32,5 +32,21 @@ namespace Android.Content
         {
             Android.App.Host.StartActivity(this, intent);
         }
+
+        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
+        {
+            Android.App.Host.RegisterReceiver(this, receiver, filter);
+            return null;
+        }
+
+        /// <summary>Binds to the service of the intent's component, if this machine has it; the connection hears of it after the caller returns.</summary>
+        public virtual bool BindService(Intent service, IServiceConnection conn, Bind flags)
+        {
+            return Android.App.Host.BindService(service.Component, conn);
+        }
+
+        public virtual void UnbindService(IServiceConnection conn)
+        {
+        }
     }
 }

@@ -70,5 +70,17 @@ namespace Android.Content
         }
 
         public string GetStringExtra(string name) => Extras.TryGetValue(name, out var v) ? v as string : null;
+
+        public Java.Lang.Object GetParcelableExtra(string name) => Extras.TryGetValue(name, out var v) ? v as Java.Lang.Object : null;
+
+        public bool GetBooleanExtra(string name, bool defaultValue) => Extras.TryGetValue(name, out var v) && v is bool b ? b : defaultValue;
+
+        public ComponentName Component { get; private set; }
+
+        public Intent SetComponent(ComponentName component)
+        {
+            Component = component;
+            return this;
+        }
     }
 }
