@@ -31,11 +31,15 @@ namespace GalbeVan.ObjectManagers
             return taxes;
         }
 
-        /// <summary>The receipts of the range that were paid with a customer card; training receipts only if asked for.</summary>
+        /// <summary>
+        /// The receipts of the range that were paid with a customer card, training receipts only if
+        /// asked for; null if there are none.
+        /// </summary>
         public async Task<List<ReceiptData>> GetCustomercardReceipts(DateTime fromUTC, DateTime toUTC, bool includeTrainingReceipts)
         {
             var receipts = await CurrentDataStore.DataStore.GetReceipts(fromUTC, toUTC, false, true, includeTrainingReceipts);
-            return receipts.Where(r => !string.IsNullOrEmpty(r.CustomerCardNumber)).ToList();
+            receipts = receipts.Where(r => !string.IsNullOrEmpty(r.CustomerCardNumber)).ToList();
+            return receipts.Count == 0 ? null : receipts;
         }
     }
 }

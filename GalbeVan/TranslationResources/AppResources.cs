@@ -10,5 +10,11 @@ namespace GalbeVan.TranslationResources
         public static string es_ist_ein_fehler_aufgetreten => "Es ist ein Fehler aufgetreten.";
         public static string keine_daten => "Keine Daten vorhanden.";
         public static string speicherort_waehlen => "Speicherort wählen";
+        public static string datev_export => "DATEV-Export";
+        public static string fibuexport => "FiBu-Export";
+        public static string fibu_export => "FiBu-Export";
+        public static string quittungsexport => "Quittungsexport";
+        public static string keine_csv_daten => "Keine CSV-Daten vorhanden.";
+        public static string keine_tse_daten => "Keine TSE-Daten vorhanden.";
     }
 }

@@ -6,12 +6,13 @@ using GalbeVan.Interfaces;
 using Plugin.CurrentActivity;
 using AndroidX.DocumentFile.Provider;
 using Android.Content;
-using GalbeVan.DataStore.CurrentDataStore;
+using GalbeVan.DataStore;
 using GalbeVan.DSFinV_K.TSE;
 using static GalbeVan.DSFinV_K.TSE.TSEProcessing;
 using GalbeVan.TranslationResources;
 using GalbeVan.ObjectManagers;
 
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.FinancialExports_Android))]
 namespace GalbeVan.Droid.InterfaceImplementations
 {
     /// <summary>
