@@ -16,5 +16,20 @@ namespace GalbeVan.TranslationResources
         public static string quittungsexport => "Quittungsexport";
         public static string keine_csv_daten => "Keine CSV-Daten vorhanden.";
         public static string keine_tse_daten => "Keine TSE-Daten vorhanden.";
+        public static string bild_waehlen => "Bild wählen";
+        public static string artikel_plural => "Artikel";
+        public static string kunden => "Kunden";
+        public static string gutscheine => "Gutscheine";
+        public static string kein_dateiname_oder_inhalt => "Kein Dateiname oder Inhalt angegeben.";
+        public static string pfad_nicht_gefunden => "Pfad nicht gefunden.";
+        public static string verzeichnis_nicht_gefunden => "Verzeichnis nicht gefunden.";
+        public static string gesicherte_systemdatenbank_gefunden_ => "Gesicherte Systemdatenbank gefunden.";
+        public static string aktuelle_systemdatenbank_ersetzen_ => "Aktuelle Systemdatenbank ersetzen?";
+        public static string gesicherte_journaldatenbank_gefunden_ => "Gesicherte Journaldatenbank gefunden.";
+        public static string aktuelle_journaldatenbank_ersetzen_ => "Aktuelle Journaldatenbank ersetzen?";
+        public static string gesicherte_stammdaten_protokoll_datenbank_gefunden_ => "Gesicherte Stammdaten-Protokoll-Datenbank gefunden.";
+        public static string aktuelle_stammdaten_protokoll_datenbank_ersetzen_ => "Aktuelle Stammdaten-Protokoll-Datenbank ersetzen?";
+        public static string gesicherte_datenbank_mit_lokalen_einstellungen_gefunden_ => "Gesicherte Datenbank mit lokalen Einstellungen gefunden.";
+        public static string aktuelle_lokale_einstellungen_ersetzen_ => "Aktuelle lokale Einstellungen ersetzen?";
     }
 }

@@ -17,6 +17,7 @@ using GalbeVan.ObjectManagers;
 using SQLite;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.Backup_Android))]
 namespace GalbeVan.Droid.InterfaceImplementations
 {
     // -------------------------------------------------------------------------------------

@@ -18,6 +18,7 @@ using GalbeVan.TranslationResources;
 using Uri = Android.Net.Uri;
 
 
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.FileHandling_Android))]
 namespace GalbeVan.Droid.InterfaceImplementations
 {
     public class FileHandling_Android : IFileHandling

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.OneDrive_Android))]
 namespace GalbeVan.Droid.InterfaceImplementations
 {
     /// <summary>

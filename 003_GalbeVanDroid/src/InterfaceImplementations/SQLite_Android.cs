@@ -27,6 +27,7 @@ using Android.Provider;
 using static Android.Provider.DocumentsContract;
 
 
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.SQLite_Android))]
 namespace GalbeVan.Droid.InterfaceImplementations
 { 
     /// <summary>

@@ -1,0 +1,68 @@
+// Stand-in for androidx.documentfile.provider.DocumentFile over folders and files on this machine
+// (tree and document URIs are file:// URIs of local paths).
+using System.IO;
+
+namespace AndroidX.DocumentFile.Provider
+{
+    public class DocumentFile : Java.Lang.Object
+    {
+        private readonly string m_Path;
+
+        private DocumentFile(string path)
+        {
+            m_Path = path;
+        }
+
+        /// <summary>The folder or file that the URI names, or null if it names nothing on this machine.</summary>
+        public static DocumentFile FromTreeUri(Android.Content.Context context, Android.Net.Uri treeUri)
+        {
+            string path = treeUri?.LocalPath;
+            return path != null && (Directory.Exists(path) || File.Exists(path)) ? new DocumentFile(path) : null;
+        }
+
+        public static DocumentFile FromFile(Java.IO.File file)
+        {
+            return new DocumentFile(file.AbsolutePath);
+        }
+
+        public bool IsDirectory => Directory.Exists(m_Path);
+
+        public bool IsFile => File.Exists(m_Path);
+
+        public string Name => Path.GetFileName(m_Path);
+
+        public Android.Net.Uri Uri => Android.Net.Uri.FromFile(new Java.IO.File(m_Path));
+
+        /// <summary>The child with exactly this name, or null.</summary>
+        public DocumentFile FindFile(string displayName)
+        {
+            string path = Path.Combine(m_Path, displayName);
+            return File.Exists(path) || Directory.Exists(path) ? new DocumentFile(path) : null;
+        }
+
+        /// <summary>A new empty file; like the system's provider, a taken name gets " (n)" added.</summary>
+        public DocumentFile CreateFile(string mimeType, string displayName)
+        {
+            string path = FreePath(displayName);
+            File.WriteAllBytes(path, new byte[0]);
+            return new DocumentFile(path);
+        }
+
+        public DocumentFile CreateDirectory(string displayName)
+        {
+            string path = FreePath(displayName);
+            Directory.CreateDirectory(path);
+            return new DocumentFile(path);
+        }
+
+        private string FreePath(string displayName)
+        {
+            string path = Path.Combine(m_Path, displayName);
+            for (int i = 1; File.Exists(path) || Directory.Exists(path); i++)
+            {
+                path = Path.Combine(m_Path, Path.GetFileNameWithoutExtension(displayName) + " (" + i + ")" + Path.GetExtension(displayName));
+            }
+            return path;
+        }
+    }
+}
