@@ -87,8 +87,8 @@ namespace GalbeVan.Tests
             byte[] ean = barcodes.GetBarcodeByteArray("4006381333931", BasicPrintElement.BarcodeTypeEnum.EAN13, true, 400, 300);
             Assert.Equal("4006381333931", Decode(Pixels(ean)));
 
-            byte[] code39 = barcodes.GetBarcodeByteArray("*GV-123*", BasicPrintElement.BarcodeTypeEnum.CODE39, true, 400, 300);
-            Assert.Equal("GV-123", Decode(Pixels(code39)));
+            byte[] code39 = barcodes.GetBarcodeByteArray("*0.5 L*", BasicPrintElement.BarcodeTypeEnum.CODE39, true, 400, 300);
+            Assert.Equal("0.5 L", Decode(Pixels(code39)));
         }
 
         [Fact]

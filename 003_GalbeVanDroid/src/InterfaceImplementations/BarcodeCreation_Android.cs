@@ -184,10 +184,11 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 font = "LibreBarcode39Text-Regular.ttf";
                 textPaint.TextSize = 150;
                 textPaint.SetStyle(Paint.Style.Fill);
+                textPaint.SetTypeface(Typeface.CreateFromAsset(Android.App.Application.Context.Assets, font));
                 textPaint.GetTextBounds(number, 0, number.Length, bounds);
-                // Code 39 width follows the text, plus 20 pixels of slack, so longer values give
-                // wider images.
-                textWidth = (int)textPaint.MeasureText(number, 0, number.Length) + 20;
+                // Code 39 width follows the text in the barcode font, after the 50 pixels before
+                // it, plus 20 pixels of slack, so longer values give wider images.
+                textWidth = 50 + (int)textPaint.MeasureText(number, 0, number.Length) + 20;
             }
 
 
@@ -202,9 +203,9 @@ namespace GalbeVan.Droid.InterfaceImplementations
             Android.Graphics.Canvas canvas = new Android.Graphics.Canvas(bitmapWhole);
             {
                 canvas.DrawColor(Android.Graphics.Color.White);
-                // The bounds are measured before the typeface is set, so they come from the
-                // default font; the baseline sits at the text height plus 10 pixels, starting 50
-                // pixels from the left.
+                // For EAN-13 the bounds are measured before the typeface is set, so they come
+                // from the default font; the baseline sits at the text height plus 10 pixels,
+                // starting 50 pixels from the left.
                 canvas.DrawText(number, 50, -bounds.Top + bounds.Bottom + 10, textPaint);
             }
 
