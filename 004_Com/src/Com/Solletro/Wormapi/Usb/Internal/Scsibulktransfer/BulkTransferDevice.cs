@@ -6,27 +6,6 @@ using System.Diagnostics;
 
 namespace Com.Solletro.Wormapi.Usb.Internal.Scsibulktransfer
 {
-    /// <summary>
-    /// Managed view of a Java interface. The Type argument names the invoker class that wraps a
-    /// Java object implementing it, so renaming IBulkTransferDeviceInvoker means changing this
-    /// string as well.
-    /// </summary>
-    [Android.Runtime.Register("com/solletro/wormapi/usb/internal/scsibulktransfer/BulkTransferDevice", DoNotGenerateAcw = true, Type = "Com.Solletro.Wormapi.Usb.Internal.Scsibulktransfer.IBulkTransferDeviceInvoker")]
-    public interface IBulkTransferDevice : IJavaObject, IJavaPeerable
-    {
-        /// <summary>
-        /// The third Register argument has the form "handler method:assembly-qualified type". It
-        /// must match the static Get...Handler name in the invoker and the assembly name, or Java
-        /// calls into a managed implementation cannot be bound.
-        /// </summary>
-        [Register("readFromDevice", "(Ljava/nio/ByteBuffer;)I", "GetReadFromDevice_Ljava_nio_ByteBuffer_Handler:Com.Solletro.Wormapi.Usb.Internal.Scsibulktransfer.IBulkTransferDeviceInvoker, BeldaTor")]
-        int ReadFromDevice(Java.Nio.ByteBuffer p0);
-        [Register("resetDevice", "()V", "GetResetDeviceHandler:Com.Solletro.Wormapi.Usb.Internal.Scsibulktransfer.IBulkTransferDeviceInvoker, BeldaTor")]
-        void ResetDevice();
-        [Register("writeToDevice", "(Ljava/nio/ByteBuffer;)I", "GetWriteToDevice_Ljava_nio_ByteBuffer_Handler:Com.Solletro.Wormapi.Usb.Internal.Scsibulktransfer.IBulkTransferDeviceInvoker, BeldaTor")]
-        int WriteToDevice(Java.Nio.ByteBuffer p0);
-    }
-
     [global::Android.Runtime.Register("com/solletro/wormapi/usb/internal/scsibulktransfer/BulkTransferDevice", DoNotGenerateAcw = true)]
     internal class IBulkTransferDeviceInvoker : global::Java.Lang.Object, IBulkTransferDevice
     {

@@ -1,0 +1,70 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Solletro.Wormapi {
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.solletro.wormapi']/class[@name='WormUserId']"
+	[global::Android.Runtime.Register ("com/solletro/wormapi/WormUserId", DoNotGenerateAcw=true)]
+	public sealed class WormUserId : global::Java.Lang.Enum {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/solletro/wormapi/WormUserId", typeof (WormUserId));
+
+		internal static new IntPtr class_ref {
+			get {
+				return _members.JniPeerType.PeerReference.Handle;
+			}
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		internal WormUserId (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+
+		[global::Android.Runtime.Register ("WORM_USER_UNAUTHENTICATED")]
+		public static global::Com.Solletro.Wormapi.WormUserId WormUserUnauthenticated {
+			get {
+				return global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormUserId> (_members.StaticFields.GetObjectValue ("WORM_USER_UNAUTHENTICATED.Lcom/solletro/wormapi/WormUserId;").Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef)!;
+			}
+		}
+
+		[global::Android.Runtime.Register ("WORM_USER_ADMIN")]
+		public static global::Com.Solletro.Wormapi.WormUserId WormUserAdmin {
+			get {
+				return global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormUserId> (_members.StaticFields.GetObjectValue ("WORM_USER_ADMIN.Lcom/solletro/wormapi/WormUserId;").Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef)!;
+			}
+		}
+
+		[global::Android.Runtime.Register ("WORM_USER_TIME_ADMIN")]
+		public static global::Com.Solletro.Wormapi.WormUserId WormUserTimeAdmin {
+			get {
+				return global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormUserId> (_members.StaticFields.GetObjectValue ("WORM_USER_TIME_ADMIN.Lcom/solletro/wormapi/WormUserId;").Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef)!;
+			}
+		}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.solletro.wormapi']/class[@name='WormUserId']/method[@name='swigValue' and count(parameter)=0]"
+		[global::Android.Runtime.Register ("swigValue", "()I", "")]
+		public unsafe int SwigValue ()
+		{
+			const string __id = "swigValue.()I";
+			var __rm = _members.InstanceMethods.InvokeNonvirtualInt32Method (__id, this, null);
+			return __rm;
+		}
+	}
+}

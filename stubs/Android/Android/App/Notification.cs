@@ -1,0 +1,7 @@
+// Stand-in for android.app.Notification.
+namespace Android.App
+{
+    public class Notification : Java.Lang.Object
+    {
+    }
+}
