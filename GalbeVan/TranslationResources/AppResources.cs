@@ -31,5 +31,6 @@ namespace GalbeVan.TranslationResources
         public static string aktuelle_stammdaten_protokoll_datenbank_ersetzen_ => "Aktuelle Stammdaten-Protokoll-Datenbank ersetzen?";
         public static string gesicherte_datenbank_mit_lokalen_einstellungen_gefunden_ => "Gesicherte Datenbank mit lokalen Einstellungen gefunden.";
         public static string aktuelle_lokale_einstellungen_ersetzen_ => "Aktuelle lokale Einstellungen ersetzen?";
+        public static string die_tse_muss_neu_gemountet_werden => "Die TSE muss neu eingebunden werden.";
     }
 }

@@ -541,7 +541,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
         /// <summary>
         /// Setzt die TSE-Zeit.
         /// </summary>
-        /// <param name="timestamp">Die Zeit in Millisekunden seit 1970.</param>
+        /// <param name="timestamp">Die Zeit in Sekunden seit 1970 (UTC).</param>
         /// <returns>
         /// Ergebnis a <see cref="TSE_Bribelix.WormError"/>.
         /// </returns>
@@ -555,7 +555,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             try
             {
                 // The timestamp is passed to the SDK unchanged. Per the parameter doc it is
-                // milliseconds since 1970, so 1,700,000,000,000 means late 2023.
+                // seconds since 1970, so 1,700,000,000 means late 2023.
                 this.m_WormStore.Tse_updateTime(timestamp);
                 return TSE_Bribelix.WormError.Bribelix_ERROR_NO_ERROR;
             }

@@ -12,6 +12,9 @@ using GalbeVan.DSFinV_K.TSE;
 using GalbeVan.TranslationResources;
 using GalbeVan.Interfaces;
 using PCLCrypto;
+using WormError = GalbeVan.DSFinV_K.TSE.TSE_Bribelix.WormError;
+using WormUserId = GalbeVan.DSFinV_K.TSE.TSE_Bribelix.WormUserId;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.TSE_Bribelix_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {
