@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using GalbeVan.Classes;
+using GalbeVan.Classes.DBMisc;
 using GalbeVan.Interfaces;
 using SQLite;
 using Xamarin.Forms;
@@ -57,6 +58,11 @@ namespace GalbeVan.DataStore
             {
                 store.m_SystemDBName = Path.GetFileName(systemDB);
                 store.SystemDB = CreateTables(sqlite.GetConnection(systemDB, false, DBTypeEnum.Main), SystemDBTables);
+                store.SystemDB.CreateTable<LicenseData>();
+                if (store.SystemDB.Table<LicenseData>().FirstOrDefault() == null)
+                {
+                    store.SystemDB.Insert(new LicenseData() { Id = 1, FirstStart = DateTime.Now, LastBoughtSubscriptionType = SubscriptionTypeEnum.NotYetBought });
+                }
             }
             if (journalDB != null)
             {
@@ -166,6 +172,61 @@ namespace GalbeVan.DataStore
             variables.LastLedgerBookingExportUTC = timeUTC;
             JournalDB.Update(variables);
             return Task.CompletedTask;
+        }
+
+        private LicenseData GetLicenseData()
+        {
+            return SystemDB.Table<LicenseData>().First();
+        }
+
+        public DateTime GetFirstStart()
+        {
+            return GetLicenseData().FirstStart;
+        }
+
+        public DateTime? GetHWRegistrationUntil()
+        {
+            return GetLicenseData().HWRegistrationUntil;
+        }
+
+        public DateTime GetLastLicenseExpiryCheck()
+        {
+            return GetLicenseData().LastLicenseExpiryCheck;
+        }
+
+        public void SaveLastLicenseExpiryCheck(DateTime lastCheck)
+        {
+            SystemDB.Execute("UPDATE LicenseData SET LastLicenseExpiryCheck = ? WHERE Id = 1", lastCheck);
+        }
+
+        public bool GetBoughtSubscription()
+        {
+            return GetLicenseData().BoughtSubscription;
+        }
+
+        public void SaveBoughtSubscription(bool bought)
+        {
+            SystemDB.Execute("UPDATE LicenseData SET BoughtSubscription = ? WHERE Id = 1", bought);
+        }
+
+        public DateTime GetNextMandatoryLicenseCheck()
+        {
+            return GetLicenseData().NextMandatoryLicenseCheck;
+        }
+
+        public void SaveNextMandatoryLicenseCheck(DateTime nextCheck)
+        {
+            SystemDB.Execute("UPDATE LicenseData SET NextMandatoryLicenseCheck = ? WHERE Id = 1", nextCheck);
+        }
+
+        public SubscriptionTypeEnum GetLastBoughtSubscriptionType()
+        {
+            return GetLicenseData().LastBoughtSubscriptionType;
+        }
+
+        public void SaveLastBoughtSubscriptionType(SubscriptionTypeEnum type)
+        {
+            SystemDB.Execute("UPDATE LicenseData SET LastBoughtSubscriptionType = ? WHERE Id = 1", type);
         }
     }
 }

@@ -32,5 +32,11 @@ namespace GalbeVan.TranslationResources
         public static string gesicherte_datenbank_mit_lokalen_einstellungen_gefunden_ => "Gesicherte Datenbank mit lokalen Einstellungen gefunden.";
         public static string aktuelle_lokale_einstellungen_ersetzen_ => "Aktuelle lokale Einstellungen ersetzen?";
         public static string die_tse_muss_neu_gemountet_werden => "Die TSE muss neu eingebunden werden.";
+        public static string store_nicht_erreichbar => "Der Store ist nicht erreichbar.";
+        public static string kauf_abgebrochen => "Der Kauf wurde abgebrochen.";
+        public static string zahlung_abgelehnt => "Die Zahlung wurde abgelehnt.";
+        public static string produkt_nicht_verfuegbar => "Das Produkt ist nicht verfügbar.";
+        public static string produkt_bereits_gekauft => "Das Produkt wurde bereits gekauft.";
+        public static string kein_kauf_gefunden => "Es wurde kein Kauf gefunden.";
     }
 }

@@ -20,3 +20,10 @@ namespace Java.Net
     {
     }
 }
+
+namespace Java.Nio.FileNio
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

@@ -20,6 +20,7 @@ using System.Text;
 using System.Security.Cryptography;
 using Java.Nio.FileNio;
 using System.Collections.Generic;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.LicenseManager_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {
@@ -194,7 +195,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                         }
                         else
                         {
-                            ObjMngLicense.Instance.License = ObjMngLicense.LicenseEnum.NotSupportedFail;
+                            ObjMngLicense.Instance.License = ObjMngLicense.LicenseEnum.NotBoughtFail;
                         }
                     }
 
@@ -332,14 +333,14 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
         public async Task<ObjMngLicense.GetProductInformationsResult> GetProductInformations(bool includeDeprecated)
         {
+            if (!CrossInAppBilling.IsSupported)
+            {
+                return new ObjMngLicense.GetProductInformationsResult() { Result = ObjMngLicense.GetProductInformationsResult.ProductInformationsRequestResultEnum.Unsuccessful };
+            }
+
             try
             {
                 await s_LicenseCheckSemaphore.WaitAsync();
-
-                if (!CrossInAppBilling.IsSupported)
-                {
-                    return new ObjMngLicense.GetProductInformationsResult() { Result = ObjMngLicense.GetProductInformationsResult.ProductInformationsRequestResultEnum.Unsuccessful };
-                }
 
 
                 if (!await CrossInAppBilling.Current.ConnectAsync())
@@ -451,14 +452,14 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
         public async Task<ObjMngLicense.InAppPurchaseResultEnum> InAppPurchase(ObjMngLicense.InAppPurchaseEnum inAppPurchaseEnum)
         {
+            if (!CrossInAppBilling.IsSupported)
+            {
+                return ObjMngLicense.InAppPurchaseResultEnum.Unsuccessful;
+            }
+
             try
             {
                 await s_LicenseCheckSemaphore.WaitAsync();
-
-                if (!CrossInAppBilling.IsSupported)
-                {
-                    return ObjMngLicense.InAppPurchaseResultEnum.Unsuccessful;
-                }
 
                 if (!await CrossInAppBilling.Current.ConnectAsync())
                 {

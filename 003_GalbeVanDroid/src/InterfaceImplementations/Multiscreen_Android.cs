@@ -11,6 +11,7 @@ using Com.ViewPagerIndicator;
 using GalbeVan.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Essentials;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.Multiscreen_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {

@@ -42,7 +42,8 @@ namespace Android.App
         private static readonly Dictionary<string, Java.Lang.Object> s_Services = new Dictionary<string, Java.Lang.Object>()
         {
             { Context.PrintService, new Android.Print.PrintManager() },
-            { Context.UsbService, new Android.Hardware.Usb.UsbManager() }
+            { Context.UsbService, new Android.Hardware.Usb.UsbManager() },
+            { Context.DisplayService, new Android.Hardware.Display.DisplayManager() }
         };
 
         /// <summary>Prints a line of what the app shows and keeps it for tests.</summary>

@@ -10,11 +10,30 @@ namespace Android.App
 
         public Presentation(Context outerContext, Display display)
         {
+            Display = display;
         }
+
+        /// <summary>The display it shows on.</summary>
+        public Display Display { get; }
+
+        /// <summary>What it shows, for the host to look at.</summary>
+        public View ContentView => m_ContentView;
+
+        public bool IsShowing { get; private set; }
 
         public void SetContentView(View view)
         {
             m_ContentView = view;
+        }
+
+        public void Show()
+        {
+            IsShowing = true;
+        }
+
+        public void Dismiss()
+        {
+            IsShowing = false;
         }
     }
 }

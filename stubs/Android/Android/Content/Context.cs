@@ -7,6 +7,7 @@ namespace Android.Content
     {
         public const string PrintService = "print";
         public const string UsbService = "usb";
+        public const string DisplayService = "display";
 
         public virtual ContentResolver ContentResolver { get; } = new ContentResolver();
 
