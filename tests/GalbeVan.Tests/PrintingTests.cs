@@ -1,10 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading.Tasks;
+using Android.App;
 using GalbeVan.Classes;
 using GalbeVan.Common;
 using GalbeVan.Interfaces;
+using GalbeVan.Printing;
+using Plugin.CurrentActivity;
 using SkiaSharp;
 using Xamarin.Forms;
 using Xunit;
@@ -17,7 +23,8 @@ namespace GalbeVan.Tests
     {
         static T Get<T>() where T : class
         {
-            TestHost.LocalFolder.ToString();
+            _ = TestHost.LocalFolder;
+            CrossCurrentActivity.Current.Activity ??= new Activity();
             return DependencyService.Get<T>();
         }
 
@@ -136,6 +143,61 @@ namespace GalbeVan.Tests
             int[] columns = Enumerable.Range(0, 384).Where(x => Enumerable.Range(0, black.GetLength(1)).Any(y => black[x, y])).ToArray();
             Assert.InRange(columns.First(), 150, 250);
             Assert.InRange(columns.Last(), 375, 383);
+        }
+
+        [Fact]
+        public async Task RawBytesToNetworkPrinter()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var received = Task.Run(async () =>
+            {
+                using var client = await listener.AcceptTcpClientAsync();
+                using var memory = new MemoryStream();
+                await client.GetStream().CopyToAsync(memory);
+                return memory.ToArray();
+            });
+            var bytes = Enumerable.Range(0, 10000).Select(i => (byte)(i % 251)).ToList();
+
+            Assert.True(Get<IPrinting>().PrintOnESCPOSPrinter("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, bytes, false));
+
+            Assert.Equal(bytes.Take(10000).Append(ESCPOSPrinter.Command_LineFeed), await received);
+            listener.Stop();
+        }
+
+        [Fact]
+        public async Task BluetoothAndUsbPrinterNotFound()
+        {
+            var printing = Get<IPrinting>();
+            Assert.False(await printing.PrintOnESCPOSPrinterBluetooth("00:11:22:33:44:55", new List<byte> { 0x41 }, false));
+            Assert.False(await printing.PrintOnESCPOSPrinterUSB("/dev/bus/usb/001/004", new List<byte> { 0x41 }, false));
+        }
+
+        [Fact]
+        public async Task HtmlThroughSystemPrint()
+        {
+            Host.PrintFolder = TestHost.NewFolder();
+            var data = new PrintData() { DocumentName = "Bon 17" };
+            data.TextElements.Add(new TextElement() { Text = "Summe <12,50>", Align = BasicPrintElement.AlignEnum.Right, Emphase = true });
+
+            await Get<IPrinting>().PrintOnSystemPrinter(data, 10, 20, 30);
+
+            string html = File.ReadAllText(Path.Combine(Host.PrintFolder, "Bon 17.html"));
+            Assert.Contains("margin: 20px 30px 0px 10px", html);
+            Assert.Contains("text-align: right; font-weight: bold; white-space: pre-wrap;\">Summe &lt;12,50&gt;</div>", html);
+        }
+
+        [Fact]
+        public async Task A920PrintServiceReceivesBytes()
+        {
+            A920PrintService.Install();
+            byte[] document = { 0x25, 0x50, 0x44, 0x46, 0x0A };
+
+            Assert.True(await Get<IPrinting>().PrintOnA920Printer(document));
+
+            for (int i = 0; i < 100 && !A920PrintService.Received.Any(d => d.SequenceEqual(document)); i++)
+                await Task.Delay(50);
+            Assert.Contains(A920PrintService.Received, d => d.SequenceEqual(document));
         }
     }
 }

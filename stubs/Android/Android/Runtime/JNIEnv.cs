@@ -207,6 +207,14 @@ namespace Android.Runtime
             return JniEnvironment.NewRef(Call(jobject, jmethod, (long*)parms));
         }
 
+        public static unsafe IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, params JValue[] parms)
+        {
+            fixed (JValue* p = parms)
+            {
+                return JniEnvironment.NewRef(Call(jobject, jmethod, (long*)p));
+            }
+        }
+
         private static void Release(IntPtr handle, JniHandleOwnership transfer)
         {
             if (transfer != JniHandleOwnership.DoNotTransfer)

@@ -37,6 +37,9 @@ namespace Java.Lang
 
         public JniObjectReference PeerReference => new JniObjectReference(Handle);
 
+        /// <summary>The Java class of this object.</summary>
+        public Class Class => new Class(JNIEnv.GetObjectClass(Handle), JniHandleOwnership.TransferLocalRef);
+
         public virtual JniPeerMembers JniPeerMembers => _members;
 
         protected virtual IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
