@@ -38,5 +38,13 @@ namespace GalbeVan.TranslationResources
         public static string produkt_nicht_verfuegbar => "Das Produkt ist nicht verfügbar.";
         public static string produkt_bereits_gekauft => "Das Produkt wurde bereits gekauft.";
         public static string kein_kauf_gefunden => "Es wurde kein Kauf gefunden.";
+        public static string backup_erfolgreich_erstellt => "Backup erfolgreich erstellt.";
+        public static string backup_konnte_nicht_erstellt_werden => "Backup konnte nicht erstellt werden.";
+        public static string logs_konnten_nicht_exportiert_werden_ => "Logs konnten nicht exportiert werden.";
+        public static string logs_erfolgreich_in_verzeichnis__x__gespeichert_ => "Logs erfolgreich in Verzeichnis [x] gespeichert.";
+        public static string export_erfolgreich_abgeschlossen => "Export erfolgreich abgeschlossen.";
+        public static string exportdatei_konnte_nicht_gespeichert_werden_ => "Exportdatei konnte nicht gespeichert werden.";
+        public static string die_datei_wurden_im_verzeichnis_x_gespeichert => "Die Datei wurde im Verzeichnis [x] gespeichert.";
+        public static string sumup_app_nicht_gefunden => "SumUp-App nicht gefunden.";
     }
 }
