@@ -10,6 +10,13 @@ namespace GalbeVan
             IMPORT_SUCCESSFUL,
         }
 
+        /// <summary>The groups of runtime permissions the app asks for.</summary>
+        public enum PermissionEnum
+        {
+            STORAGE,
+            BLUETOOTH,
+        }
+
         /// <summary>Folder in the local folder that holds the daily backups (Backup_yyyyMMdd).</summary>
         public static string LocalBackupFolder => "Backups";
 

@@ -8,6 +8,7 @@ using Android.App;
 using Android.Bluetooth;
 using AndroidX.Core.App;
 using Plugin.CurrentActivity;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.Permissions_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {

@@ -8,6 +8,7 @@ using Android.Net;
 using static GalbeVan.Common.CommonConstants;
 using GalbeVan.Interfaces;
 using GalbeVan.DSFinV_K.TSE;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.SumUp_Android))]
 
 namespace GalbeVan.Droid.InterfaceImplementations
 {

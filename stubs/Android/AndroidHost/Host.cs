@@ -71,7 +71,7 @@ namespace Android.App
             Task.Run(async () =>
             {
                 await Task.Delay(50);
-                var answer = ActivityResultProvider?.Invoke(intent, requestCode) ?? Pick(intent);
+                var answer = ActivityResultProvider?.Invoke(intent, requestCode) ?? AppFor(intent)?.Invoke(intent) ?? Pick(intent);
                 activity.DispatchActivityResult(requestCode, answer.Result, answer.Data);
             });
         }

@@ -95,7 +95,7 @@ namespace Android.App
             Task.Run(async () =>
             {
                 await Task.Delay(50);
-                var results = Array.ConvertAll(permissions, p => PermissionAnswer(p) ? Android.Content.PM.Permission.Granted : Android.Content.PM.Permission.Denied);
+                var results = Array.ConvertAll(permissions, p => AskPermission(p) ? Android.Content.PM.Permission.Granted : Android.Content.PM.Permission.Denied);
                 activity.OnRequestPermissionsResult(requestCode, permissions, results);
             });
         }
