@@ -1,6 +1,7 @@
 // Stand-in for androidx.documentfile.provider.DocumentFile over folders and files on this machine
 // (tree and document URIs are file:// URIs of local paths).
 using System.IO;
+using System.Linq;
 
 namespace AndroidX.DocumentFile.Provider
 {
@@ -40,7 +41,10 @@ namespace AndroidX.DocumentFile.Provider
             return File.Exists(path) || Directory.Exists(path) ? new DocumentFile(path) : null;
         }
 
-        /// <summary>A new empty file; like the system's provider, a taken name gets " (n)" added.</summary>
+        /// <summary>
+        /// A new empty file; like the system's provider, characters not allowed in file names become
+        /// '_' and a taken name gets " (n)" added.
+        /// </summary>
         public DocumentFile CreateFile(string mimeType, string displayName)
         {
             string path = FreePath(displayName);
@@ -57,6 +61,7 @@ namespace AndroidX.DocumentFile.Provider
 
         private string FreePath(string displayName)
         {
+            displayName = new string(displayName.Select(c => c < ' ' || c == (char)0x7F || "\"*/:<>?\\|".IndexOf(c) >= 0 ? '_' : c).ToArray());
             string path = Path.Combine(m_Path, displayName);
             for (int i = 1; File.Exists(path) || Directory.Exists(path); i++)
             {
