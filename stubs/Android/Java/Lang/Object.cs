@@ -74,6 +74,13 @@ namespace Java.Lang
             return GetObject<T>(handle, transfer);
         }
 
+        /// <summary>The Java object's toString().</summary>
+        public override string ToString()
+        {
+            object javaObject = m_Handle == IntPtr.Zero ? null : JniEnvironment.GetJavaObject(m_Handle);
+            return javaObject == null || ReferenceEquals(javaObject, this) ? base.ToString() : javaObject.ToString();
+        }
+
         public void Dispose()
         {
             Dispose(true);
