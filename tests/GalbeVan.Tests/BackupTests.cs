@@ -87,14 +87,25 @@ namespace GalbeVan.Tests
                 Directory.Delete(todays, true);
 
             m_Backup.StartAutoBackupThread();
-            for (int i = 0; i < 100 && !(Directory.Exists(todays) && Directory.GetFiles(todays).Length == 3 && Directory.GetDirectories(backups).Length == 2); i++)
+            for (int i = 0; i < 100 && !(Directory.Exists(todays) && Directory.GetFiles(todays).Length == 4 && Directory.GetDirectories(backups).Length == 2); i++)
                 await Task.Delay(50);
+            Assert.Equal(4, Directory.GetFiles(todays).Length);
             Assert.Equal(new[] { "Backup_" + today.AddDays(-7).ToString("yyyyMMdd"), "Backup_" + today.ToString("yyyyMMdd") },
                          (await DependencyService.Get<IFileHandling>().GetBackupFolderNames()).OrderBy(n => n));
 
             DeleteStagedFiles();
             Assert.True(await m_Backup.RestoreAutoBackup("Backup_" + today.ToString("yyyyMMdd")));
             Assert.Equal(3, Directory.GetFiles(TestHost.LocalFolder, "*_RESTORE").Length);
+            DeleteStagedFiles();
+        }
+
+        [Fact]
+        public async Task ZipBackupWithLocalSettingsRestoresThem()
+        {
+            DeleteStagedFiles();
+            byte[] zip = await m_Backup.GetBackupFilesAsZIP("", true);
+            Assert.Equal(CommonEnums.RestoreCloudBackupResult.SUCCESSFUL, await m_Backup.RestoreCloudBackup(new Cloud_Backup() { Data = zip }, ""));
+            Assert.True(File.Exists(Local(LocalSettingsDataStore.Instance.GetLocalSettingsDataStoreDBName() + "_RESTORE")));
             DeleteStagedFiles();
         }
 

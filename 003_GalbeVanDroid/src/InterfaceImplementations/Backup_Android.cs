@@ -550,6 +550,18 @@ namespace GalbeVan.Droid.InterfaceImplementations
                         return false;
                     }
 
+                    // LocalSettingsDB
+                    if (includeLocalSettings)
+                    {
+                        sourcePath = Path.Combine(fha.GetLocalFolderPath(), LocalSettingsDataStore.Instance.GetLocalSettingsDataStoreDBName());
+                        destinationPath = Path.Combine(targetFolderPath, LocalSettingsDataStore.Instance.GetLocalSettingsDataStoreDBName());
+
+                        if (!await fha.CopyFile(sourcePath, destinationPath, true))
+                        {
+                            return false;
+                        }
+                    }
+
                     return true;
                 }
 

@@ -695,7 +695,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             {
                 string strExMessage = ex.Message;
                 Logwriter.WriteLog(strExMessage, "FileHandling_Android.GetBackupFolderNames");
-                return null;
+                return Task.FromResult<List<string>>(null);
             }
         }
 
@@ -724,7 +724,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             catch (Exception ex)
             {
                 string strExMessage = ex.Message;
-                return null;
+                return Task.FromResult<List<string>>(null);
             }
         }
 
@@ -809,7 +809,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 var originFile = DocumentFile.FromFile(new Java.IO.File(Path.Combine(GetLocalFolderPath(), Logwriter.GetLogFileName())));
                 var targetFile = properFolderUri.CreateFile("text/txt", Logwriter.GetLogFileName());
                 bool commandResult = await CopyFile(originFile, targetFile, true);
-                return new ExportResult() { Success = commandResult };
+                return new ExportResult() { Success = commandResult, ExportPath = properFolderUri.Name };
             }
             catch (Exception ex)
             {
@@ -835,7 +835,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 var originFile = DocumentFile.FromFile(new Java.IO.File(Path.Combine(GetLocalFolderPath(), Logwriter.GetDebugTSELogFileName())));
                 var targetFile = properFolderUri.CreateFile("text/txt", Logwriter.GetDebugTSELogFileName());
                 bool commandResult = await CopyFile(originFile, targetFile, true);
-                return new ExportResult() { Success = commandResult };
+                return new ExportResult() { Success = commandResult, ExportPath = properFolderUri.Name };
             }
             catch (Exception ex)
             {
@@ -1042,8 +1042,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
             if (string.IsNullOrEmpty(suggestedFilename) || data == null)
                 return (false, null, AppResources.keine_daten); ;
 
-            // Same MediaStore flow as SaveImage, but with the MIME type set here and the file
-            // stored under the same DCIM subfolder.
+            // Same MediaStore flow as SaveImage, but into the files collection, which takes PDFs
+            // under Documents.
             if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
             {
                 try
@@ -1052,11 +1052,11 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
                     var contentValues = new ContentValues();
                     contentValues.Put(Android.Provider.MediaStore.IMediaColumns.DisplayName, suggestedFilename);
-                    contentValues.Put(Android.Provider.MediaStore.IMediaColumns.MimeType, "document/pdf");
-                    string imageBasePath = "DCIM/" + ObjMngLicense.Instance.GetProductNameString();
+                    contentValues.Put(Android.Provider.MediaStore.IMediaColumns.MimeType, "application/pdf");
+                    string imageBasePath = "Documents/" + ObjMngLicense.Instance.GetProductNameString();
                     contentValues.Put(Android.Provider.MediaStore.IMediaColumns.RelativePath, imageBasePath);
 
-                    var imageUri = resolver.Insert(Android.Provider.MediaStore.Images.Media.ExternalContentUri, contentValues);
+                    var imageUri = resolver.Insert(Android.Provider.MediaStore.Files.GetContentUri("external"), contentValues);
                     var pfd = resolver.OpenFileDescriptor(imageUri, "w");
                     var fos = new Java.IO.FileOutputStream(pfd.FileDescriptor);
                     await fos.Channel.TruncateAsync(0);
@@ -1074,12 +1074,11 @@ namespace GalbeVan.Droid.InterfaceImplementations
             }
             else
             {
-                // Below API 29 this shares the image slot and folder request code with SaveImage,
-                // so the stored file name ends in ".png".
+                // Below API 29 this shares the image slot and folder request code with SaveImage.
                 s_CurrentImageData = new ImageSaveTempData()
                 {
                     Data = data,
-                    FileName = suggestedFilename + ".png"
+                    FileName = suggestedFilename + ".pdf"
                 };
 
                 Intent intent = new Intent(Intent.ActionOpenDocumentTree);

@@ -1,4 +1,4 @@
-// Stand-in for android.provider.MediaStore: the image collection lives in folders under the
+// Stand-in for android.provider.MediaStore: the image and file collections live in folders under the
 // external storage folder (Android.OS.Environment.ExternalStorageDirectory).
 namespace Android.Provider
 {
@@ -9,6 +9,11 @@ namespace Android.Provider
             public const string DisplayName = "_display_name";
             public const string MimeType = "mime_type";
             public const string RelativePath = "relative_path";
+        }
+
+        public static class Files
+        {
+            public static Android.Net.Uri GetContentUri(string volumeName) => Android.Net.Uri.Parse("content://media/" + volumeName + "/file");
         }
 
         public static class Images
