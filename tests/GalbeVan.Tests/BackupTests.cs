@@ -163,6 +163,23 @@ namespace GalbeVan.Tests
         }
 
         [Fact]
+        public async Task FailedCloudRestoreLeavesNothingForTheNext()
+        {
+            DeleteStagedFiles();
+            var zip = new MemoryStream();
+            using (var zipStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(zip) { Password = "geheim" })
+            {
+                zipStream.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(LocalSettingsDataStore.Instance.GetLocalSettingsDataStoreDBName()));
+                zipStream.Write(new byte[] { 1, 2, 3 });
+            }
+            Assert.Equal(CommonEnums.RestoreCloudBackupResult.INCORRECT_PASSWORD, await m_Backup.RestoreCloudBackup(new Cloud_Backup() { Data = zip.ToArray() }, "falsch"));
+            var other = new Cloud_Backup() { Data = await m_Backup.GetBackupFilesAsZIP("", false) };
+            Assert.Equal(CommonEnums.RestoreCloudBackupResult.SUCCESSFUL, await m_Backup.RestoreCloudBackup(other, ""));
+            Assert.False(File.Exists(Local(LocalSettingsDataStore.Instance.GetLocalSettingsDataStoreDBName() + "_RESTORE")));
+            DeleteStagedFiles();
+        }
+
+        [Fact]
         public async Task OneDriveSignInDailyUploadListAndRestore()
         {
             OneDriveClient.DriveFolder = TestHost.NewFolder();

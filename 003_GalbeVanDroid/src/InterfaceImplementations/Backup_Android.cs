@@ -1091,8 +1091,9 @@ namespace GalbeVan.Droid.InterfaceImplementations
             try
             {
                 string tmpSubDir = "tmpZIPRestore";
-                // CreateDirectory succeeds if the folder already exists, so files left from an
-                // earlier restore can sit next to the newly unpacked ones.
+                // Files left from an earlier, failed restore are removed first, so that only the
+                // newly unpacked ones are restored.
+                FileHandling_Android.DeleteFolder(Path.Combine(FileHandling_Android.LocalFolderPath, Globals.LocalBackupFolder, tmpSubDir));
                 var tmpDirInfo = Directory.CreateDirectory(Path.Combine(FileHandling_Android.LocalFolderPath, Path.Combine(Globals.LocalBackupFolder, tmpSubDir)));
                 
 
@@ -1125,9 +1126,6 @@ namespace GalbeVan.Droid.InterfaceImplementations
                             // name is dropped, so every file lands flat in the temp folder.
                             if (!string.IsNullOrEmpty(file))
                             {
-                                // OpenOrCreate does not truncate, so a longer file left in the
-                                // temp folder by an earlier run would keep its trailing bytes past
-                                // the newly written data.
                                 using (FileStream streamWriter = new FileStream(Path.Combine(tmpDirInfo.FullName, file), FileMode.OpenOrCreate))
                                 {
                                     int size = 2048;
