@@ -11,6 +11,7 @@ using GalbeVan.Droid;
 using GalbeVan.Droid.InterfaceImplementations;
 using GalbeVan.Interfaces;
 using GalbeVan.ObjectManagers;
+using GalbeVan.TranslationResources;
 using Microsoft.OneDrive.Sdk;
 using Xamarin.Forms;
 using Xunit;
@@ -28,9 +29,11 @@ namespace GalbeVan.Tests
         {
             Host.PickerFolder = TestHost.NewFolder();
             var picked = ExpectPicker();
+            var alert = TestHost.NextAlert();
             Assert.Null(await m_Backup.BackupDatabases(includeLocalSettings));
             var (code, uri) = await picked;
-            Assert.True(await new Backup_Android().BackupDatabases(Android.App.Application.Context, uri, code == MainActivity.SelectFolderForSaveDatabasesIncludeLocalSettings));
+            Assert.Equal(includeLocalSettings ? MainActivity.SelectFolderForSaveDatabasesIncludeLocalSettings : MainActivity.SelectFolderForSaveDatabases, code);
+            Assert.Equal(AppResources.backup_erfolgreich_erstellt, await alert);
             return Directory.GetDirectories(Host.PickerFolder, "GalbeVan_Backup_*").Single();
         }
 
@@ -62,7 +65,7 @@ namespace GalbeVan.Tests
             Assert.True(await m_Backup.RestoreDatabases());
             var (code, uri) = await picked;
             Assert.Equal(MainActivity.SelectFolderForRestoreBackupID, code);
-            await new Backup_Android().FolderForRestoreBackupSelected(uri, true);
+            await TestHost.WaitFor(() => File.Exists(Local(LocalSettingsDataStore.Instance.GetLocalSettingsDataStoreDBName() + "_RESTORE")));
             Host.ConfirmAnswer = question => true;
             Assert.True(File.Exists(Local(LocalDataStore.SystemDBFileName + "_RESTORE")));
             Assert.False(File.Exists(Local(LocalDataStore.JournalDBFileName + "_RESTORE")));
@@ -141,7 +144,6 @@ namespace GalbeVan.Tests
             await m_Backup.ImportData(r => result.TrySetResult(r));
             var (code, uri) = await picked;
             Assert.Equal(MainActivity.SelectFolderForImportDBID, code);
-            await Task.Run(() => new Backup_Android().FolderForImportDBSelected(uri));
             Assert.Equal(Globals.ImportDataResultEnum.IMPORT_SUCCESSFUL, await result.Task);
             Assert.Equal(new[] { "Importiert" }, ArticleNames(m_Store.SystemDB));
             Assert.Equal(initialBalances + 1, m_Store.JournalDB.Table<CashBalanceData>().Count(c => c.IsInitialCashBalance));

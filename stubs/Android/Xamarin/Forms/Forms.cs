@@ -36,8 +36,15 @@ namespace Xamarin.Forms
             if (IsInitialized)
                 return;
             Device.PlatformServices = new HostPlatformServices();
+            DependencyService.Register<ISystemResourcesProvider, HostSystemResourcesProvider>();
             Device.SetIdiom(TargetIdiom.Tablet);
             IsInitialized = true;
+        }
+
+        /// <summary>The platform's own styles and resources: none here.</summary>
+        private class HostSystemResourcesProvider : ISystemResourcesProvider
+        {
+            public IResourceDictionary GetSystemResources() => new ResourceDictionary();
         }
 
         private class HostPlatformServices : IPlatformServices
