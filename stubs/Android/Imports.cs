@@ -27,3 +27,10 @@ namespace Java.Nio.FileNio
     {
     }
 }
+
+namespace Android.Systems
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

@@ -271,9 +271,9 @@ namespace Stubs.Tse
                     throw new TseDeviceException(TseErrors.TseAlreadyInitialized, "TSE already initialized");
                 }
 
-                if (puk == null || puk.Length == 0 || adminPin == null || adminPin.Length == 0 || timeAdminPin == null || timeAdminPin.Length == 0 || string.IsNullOrEmpty(clientId))
+                if (puk == null || puk.Length == 0 || adminPin == null || adminPin.Length == 0 || timeAdminPin == null || timeAdminPin.Length == 0)
                 {
-                    throw new TseDeviceException(TseErrors.InvalidParameter, "Missing credentials or client ID");
+                    throw new TseDeviceException(TseErrors.InvalidParameter, "Missing credentials");
                 }
 
                 using (ECDsa key = ECDsa.Create(ECCurve.NamedCurves.nistP256))
@@ -291,7 +291,7 @@ namespace Stubs.Tse
                 m_State.AdminPinTries = PinTries;
                 m_State.TimeAdminPinTries = PinTries;
                 m_State.PukTriesLeft = PukTries;
-                m_State.Clients = new List<string> { clientId };
+                m_State.Clients = string.IsNullOrEmpty(clientId) ? new List<string>() : new List<string> { clientId };
                 m_State.Initialized = true;
                 Save();
                 LogSystem("Initialize", clientId);

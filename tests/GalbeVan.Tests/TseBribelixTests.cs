@@ -43,7 +43,7 @@ namespace GalbeVan.Tests
         }
 
         /// <summary>The files of a TAR archive.</summary>
-        private static Dictionary<string, byte[]> ReadTar(byte[] tar)
+        internal static Dictionary<string, byte[]> ReadTar(byte[] tar)
         {
             var files = new Dictionary<string, byte[]>();
             for (int offset = 0; offset + 512 <= tar.Length && tar[offset] != 0;)

@@ -707,7 +707,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 // The list will be empty if no open transactions are listed (but transaction_listStartedTransactions will return not-null).
                 if (nativeList == null || nativeList.IsEmpty)
                     {
-                    openTransactions = null;
+                    openTransactions = new List<long>();
                     error = null;
                     return TSEErrorEnum.NoError;
                     }
@@ -2030,7 +2030,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 }
             else if (error == TSEError.TseErrorCmdNotFound)
                 {
-                return "TSE Error Cmd No tFound";
+                return "TSE Error Cmd Not Found";
                 }
             else if (error == TSEError.TseErrorExportFailed)
                 {
@@ -2042,7 +2042,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 }
             else if (error == TSEError.TseErrorExportNoneInProgress)
                 {
-                return "TSE Error Client has unfinished transactions";
+                return "TSE Error Export None In Progress";
                 }
             else if (error == TSEError.TseErrorExportNotInitialized)
                 {
@@ -2325,7 +2325,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 }
             else if (error == TSEError.TseErrorExportNoneInProgress)
                 {
-                return TSEErrorEnum.ClientHasUnfinishedTransactions;
+                return TSEErrorEnum.ExportNoneInProgress;
                 }
             else if (error == TSEError.TseErrorExportNotInitialized)
                 {

@@ -9,6 +9,7 @@ using static GalbeVan.DSFinV_K.TSE.TSE_Epson;
 using static GalbeVan.DSFinV_K.TSE.TSE_Base;
 using GalbeVan.Classes;
 using static GalbeVan.DSFinV_K.ObjMngDSFinV_K;
+[assembly: Xamarin.Forms.Dependency(typeof(GalbeVan.Droid.InterfaceImplementations.TSE_Epson_Android))]
 
 
 namespace GalbeVan.Droid.InterfaceImplementations

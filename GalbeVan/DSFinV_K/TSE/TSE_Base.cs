@@ -82,5 +82,21 @@ namespace GalbeVan.DSFinV_K.TSE
             WrongStateNeedsSelfTest,
             WrongStateNeedsSelfTestPassed,
         }
+
+        /// <summary>
+        /// Der Vorgangstyp als Text für die TSE (DSFinV-K).
+        /// </summary>
+        public static string GetTSEProcessTypeString(TSETransactionProcessTypeEnum processType)
+        {
+            switch (processType)
+            {
+                case TSETransactionProcessTypeEnum.Kassenbeleg:
+                    return "Kassenbeleg-V1";
+                case TSETransactionProcessTypeEnum.Bestellung:
+                    return "Bestellung-V1";
+                default:
+                    return "SonstigerVorgang";
+            }
+        }
     }
 }

@@ -1,0 +1,31 @@
+using Newtonsoft.Json;
+
+namespace GalbeVan.DSFinV_K.TSE
+{
+    /// <summary>
+    /// Antwort auf StartTransaction der TSE im Drucker.
+    /// </summary>
+    public class JSONResultData_StartTransaction : JSONResultData
+    {
+        [JsonIgnore]
+        public TransactionOutput Output => RawOutput?.ToObject<TransactionOutput>();
+
+        public class TransactionOutput
+        {
+            [JsonProperty("transactionNumber")]
+            public long TransactionNumber { get; set; }
+
+            [JsonProperty("signatureCounter")]
+            public long SignatureCounter { get; set; }
+
+            [JsonProperty("logTime")]
+            public long LogTime { get; set; }
+
+            [JsonProperty("serialNumber")]
+            public string SerialNumber { get; set; }
+
+            [JsonProperty("signature")]
+            public string Signature { get; set; }
+        }
+    }
+}
