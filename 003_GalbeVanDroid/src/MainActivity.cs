@@ -561,10 +561,8 @@ namespace GalbeVan.Droid
             {
                 return;
             }
-            // This assumes Data and the smp-status parameter are both present. A missing status
-            // throws a NullReferenceException, which the caller's catch swallows, so
-            // ActionOnPaymentFinished is then never invoked.
-            if (resultIntent.Data.GetQueryParameter("smp-status").Equals("success", StringComparison.OrdinalIgnoreCase))
+            // This assumes Data is present. A result without an smp-status counts as a failed payment.
+            if ("success".Equals(resultIntent.Data.GetQueryParameter("smp-status"), StringComparison.OrdinalIgnoreCase))
             {
                 AccountingVM.SumUpTempData.Success = true;
                 // The transaction code is recorded on both success and failure.
