@@ -93,6 +93,15 @@ namespace Java.Interop
             }
         }
 
+        /// <summary>
+        /// A reference from a host object to itself as Java object: weak, so that the object can
+        /// be collected (its finalizer deletes the reference).
+        /// </summary>
+        public static IntPtr NewSelfRef(object javaObject)
+        {
+            return NewRef(new WeakReference(javaObject));
+        }
+
         /// <summary>The Java object a reference points to.</summary>
         public static object GetJavaObject(IntPtr handle)
         {
@@ -105,7 +114,7 @@ namespace Java.Interop
             {
                 if (s_Handles.TryGetValue(handle.ToInt64(), out object javaObject))
                 {
-                    return javaObject;
+                    return javaObject is WeakReference self ? self.Target : javaObject;
                 }
             }
 

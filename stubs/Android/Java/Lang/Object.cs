@@ -28,7 +28,7 @@ namespace Java.Lang
                 // A plain host object is its own Java object; a binding peer gets its handle from Java.
                 if (m_Handle == IntPtr.Zero && ReferenceEquals(JniPeerMembers, _members))
                 {
-                    m_Handle = JniEnvironment.NewRef(this);
+                    m_Handle = JniEnvironment.NewSelfRef(this);
                 }
 
                 return m_Handle;
@@ -81,10 +81,23 @@ namespace Java.Lang
             return javaObject == null || ReferenceEquals(javaObject, this) ? base.ToString() : javaObject.ToString();
         }
 
+        ~Object()
+        {
+            ReleaseHandle();
+        }
+
         public void Dispose()
         {
             Dispose(true);
+            ReleaseHandle();
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>Deletes this peer's reference; the Java object lives on while Java holds it.</summary>
+        private void ReleaseHandle()
+        {
+            JniEnvironment.DeleteRef(m_Handle);
+            m_Handle = IntPtr.Zero;
         }
 
         protected virtual void Dispose(bool disposing)

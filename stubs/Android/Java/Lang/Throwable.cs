@@ -40,9 +40,16 @@ namespace Java.Lang
             JniEnvironment.SetPeer(JniEnvironment.GetJavaObject(m_Handle), this);
         }
 
+        ~Throwable()
+        {
+            JniEnvironment.DeleteRef(m_Handle);
+        }
+
         public void Dispose()
         {
             Dispose(true);
+            JniEnvironment.DeleteRef(m_Handle);
+            m_Handle = IntPtr.Zero;
             GC.SuppressFinalize(this);
         }
 
