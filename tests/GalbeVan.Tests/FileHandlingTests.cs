@@ -10,6 +10,7 @@ using GalbeVan.Droid;
 using GalbeVan.Droid.InterfaceImplementations;
 using GalbeVan.Interfaces;
 using GalbeVan.ObjectManagers;
+using GalbeVan.TranslationResources;
 using Plugin.CurrentActivity;
 using Xamarin.Forms;
 using Xunit;
@@ -43,21 +44,24 @@ namespace GalbeVan.Tests
             File.WriteAllText(Local(Logwriter.GetDebugTSELogFileName()), "TSE");
             Host.PickerFolder = TestHost.NewFolder();
             var picked = ExpectPicker();
+            var alert = TestHost.NextAlert();
             Assert.Null(await m_FileHandling.ExportLogs());
             var (code, uri) = await picked;
             Assert.Equal(MainActivity.SelectFolderForErrorLogExport, code);
-            var result = await new FileHandling_Android().ExportLogs(Android.App.Application.Context, uri);
-            Assert.True(result.Success);
-            Assert.StartsWith("GalbeVan_Logs_", result.ExportPath);
-            Assert.Contains("Export-Test", File.ReadAllText(System.IO.Path.Combine(Host.PickerFolder, result.ExportPath, Logwriter.GetLogFileName())));
+            string text = await alert;
+            string folder = System.IO.Path.GetFileName(Directory.GetDirectories(Host.PickerFolder, "GalbeVan_Logs_*").Single());
+            Assert.Equal(AppResources.logs_erfolgreich_in_verzeichnis__x__gespeichert_.Replace("[x]", folder), text);
+            Assert.Contains("Export-Test", File.ReadAllText(System.IO.Path.Combine(Host.PickerFolder, folder, Logwriter.GetLogFileName())));
 
+            Host.PickerFolder = TestHost.NewFolder();
             picked = ExpectPicker();
+            alert = TestHost.NextAlert();
             Assert.Null(await m_FileHandling.ExportDebugTSELogs());
             (code, uri) = await picked;
             Assert.Equal(MainActivity.SelectFolderForDebugTSELogExport, code);
-            result = await new FileHandling_Android().ExportDebugTSELog(Android.App.Application.Context, uri);
-            Assert.True(result.Success);
-            Assert.Equal("TSE", File.ReadAllText(System.IO.Path.Combine(Host.PickerFolder, result.ExportPath, Logwriter.GetDebugTSELogFileName())));
+            Assert.StartsWith(AppResources.logs_erfolgreich_in_verzeichnis__x__gespeichert_.Substring(0, 10), await alert);
+            folder = Directory.GetDirectories(Host.PickerFolder, "DebugTSE_*").Single();
+            Assert.Equal("TSE", File.ReadAllText(System.IO.Path.Combine(folder, Logwriter.GetDebugTSELogFileName())));
         }
 
         [Fact]
@@ -81,12 +85,11 @@ namespace GalbeVan.Tests
                 {
                     Host.PickerFolder = TestHost.NewFolder();
                     var picked = ExpectPicker();
+                    var alert = TestHost.NextAlert();
                     Assert.Equal((null, null, null), await save());
                     var (code, uri) = await picked;
                     Assert.Equal(MainActivity.SelectFolderForImage, code);
-                    var (written, folder, error) = new FileHandling_Android().WriteCurrentImageData(Android.App.Application.Context, uri);
-                    Assert.True(written, error);
-                    Assert.Equal(System.IO.Path.GetFileName(Host.PickerFolder), folder);
+                    Assert.Equal(AppResources.die_datei_wurden_im_verzeichnis_x_gespeichert.Replace("[x]", System.IO.Path.GetFileName(Host.PickerFolder)), await alert);
                     Assert.Equal(png, File.ReadAllBytes(System.IO.Path.Combine(Host.PickerFolder, name)));
                 }
             }
@@ -105,7 +108,6 @@ namespace GalbeVan.Tests
             var image = m_FileHandling.GetImageDataAsync(100);
             var (code, uri) = await picked;
             Assert.Equal(MainActivity.PickImageId, code);
-            m_Activity.PickImageTaskCompletionSource.SetResult(m_Activity.ContentResolver.OpenInputStream(uri));
             var data = await image;
             Assert.Equal((100, 50), (data.ImageWidth, data.ImageHeight));
             var decoded = BitmapFactory.DecodeByteArray(Convert.FromBase64String(data.Base64ImageStringColor), 0, Convert.FromBase64String(data.Base64ImageStringColor).Length);
@@ -122,7 +124,6 @@ namespace GalbeVan.Tests
             var content = m_FileHandling.GetContentFromSelectedFile(new List<string> { ".sca" });
             var (code, uri) = await picked;
             Assert.Equal(MainActivity.SelectFileForArticleImport, code);
-            m_Activity.PickFileTaskCompletionSource.SetResult(uri);
             Assert.Equal("[{\"Name\":\"Tee\"}]", await content);
         }
 
@@ -144,12 +145,13 @@ namespace GalbeVan.Tests
             {
                 Host.PickerFolder = TestHost.NewFolder();
                 var picked = ExpectPicker();
+                var alert = TestHost.NextAlert();
                 await write();
                 var (code, uri) = await picked;
                 Assert.Equal(expectedCode, code);
                 Assert.Equal(System.IO.Path.Combine(Host.PickerFolder, fileName), uri.LocalPath);
-                using (var stream = m_Activity.ContentResolver.OpenOutputStream(uri))
-                    stream.Write(System.Text.Encoding.UTF8.GetBytes(await json()));
+                Assert.Equal(AppResources.export_erfolgreich_abgeschlossen, await alert);
+                Assert.Equal(await json(), File.ReadAllText(uri.LocalPath));
                 Assert.Contains(content, File.ReadAllText(uri.LocalPath));
             }
         }

@@ -197,6 +197,37 @@ namespace GalbeVan.Tests
         }
 
         [Fact]
+        public async Task MainActivityWritesEachExportAndHandsItsResultOn()
+        {
+            var exports = Start();
+            Host.ActivityResultProvider = null;
+            var from = new DateTime(2031, 3, 1, 0, 0, 0, DateTimeKind.Utc);
+            AddBooking(from.AddHours(9), 10m, "Kasse");
+            AddReceipt(from.AddHours(10), 5m, false, "CARD1");
+            var data = new global::DSFinV_K.AllDSFinVKExportData() { FromUTC = from, ToUTC = from.AddDays(1) };
+            var tse = new TSEDataExportResult() { ExportData = new byte[] { 1 } };
+            foreach (var (export, folder) in new (Func<Task<ExportResult>>, string)[]
+            {
+                (() => exports.ExportDatev(from, from.AddDays(1), "K", "1", "2", false, true, false), "DATEV-Export"),
+                (() => exports.ExportFiBu(from, from.AddDays(1)), AppResources.fibuexport),
+                (() => exports.ExportGDPdU(from, from.AddDays(1)), "GDPdUExport"),
+                (() => exports.ExportDEP(from, from.AddDays(1)), "DEPExport"),
+                (() => exports.ExportReceipts(from, from.AddDays(1), true, true), AppResources.quittungsexport),
+                (() => exports.ExportCustomercardPayments(from, from.AddDays(1)), "RFIDExport"),
+                (() => exports.WriteExportFiles_DSFinVK(data, tse, "tse.tar", from, from.AddDays(1), 1), "DSFinVK_Export"),
+            })
+            {
+                Host.PickerFolder = TestHost.NewFolder();
+                Assert.Null(await export());
+                string handled = null;
+                await TestHost.WaitFor(() => (handled = Directory.GetDirectories(Host.PickerFolder).FirstOrDefault()) != null
+                    && File.ReadAllText(Path.Combine(TestHost.LocalFolder, Logwriter.GetLogFileName())).Contains("xport: " + Path.GetFileName(handled)));
+                Assert.Matches("^GalbeVan_" + folder + @"_\d{8}_\d{6}$", Path.GetFileName(handled));
+                Assert.NotEmpty(Directory.GetFiles(handled));
+            }
+        }
+
+        [Fact]
         public async Task DSFinVKExportWritesTablesIndexTimespanAndTSEArchive()
         {
             var exports = Start();
