@@ -26,6 +26,21 @@ namespace Java.Interop
         public string Name { get; }
     }
 
+    /// <summary>
+    /// The JNI signature of a Java method or constructor whose parameters are objects that no
+    /// Java class stand-in describes (e.g. a Java interface implemented on the managed side).
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor)]
+    public sealed class JavaSignatureAttribute : Attribute
+    {
+        public JavaSignatureAttribute(string signature)
+        {
+            Signature = signature;
+        }
+
+        public string Signature { get; }
+    }
+
     /// <summary>java/lang/Throwable on the Java side: what the Java library stand-ins throw.</summary>
     [JavaClass("java/lang/Throwable")]
     public class JavaThrowable : System.Exception
@@ -596,7 +611,7 @@ namespace Java.Interop
             foreach (MethodBase candidate in candidates)
             {
                 Type returnType = candidate is MethodInfo mi ? mi.ReturnType : typeof(void);
-                string candidateSignature = "(" + string.Concat(candidate.GetParameters().Select(p => GetJniName(p.ParameterType, true))) + ")" + GetJniName(returnType, true);
+                string candidateSignature = candidate.GetCustomAttribute<JavaSignatureAttribute>()?.Signature ?? "(" + string.Concat(candidate.GetParameters().Select(p => GetJniName(p.ParameterType, true))) + ")" + GetJniName(returnType, true);
                 if (candidateSignature == signature)
                 {
                     result = candidate;
