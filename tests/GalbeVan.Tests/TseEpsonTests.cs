@@ -235,7 +235,7 @@ namespace GalbeVan.Tests
             Assert.Equal(data.SerialB64, tse.GetSerialNumber(true));
         }
 
-        /// <summary>"No export in progress" is told and converted as such (not as unfinished transactions).</summary>
+        /// <summary>"No export in progress" is told and converted as such (not as unfinished transactions); "not found" is spelt right.</summary>
         [Fact]
         public void ExportNoneInProgress_OwnErrorAndText()
         {
@@ -243,7 +243,9 @@ namespace GalbeVan.Tests
             object instance = type.GetProperty("Instance", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
             var error = Com.Epson.Epsontse.TSEError.TseErrorExportNoneInProgress;
             Assert.Equal(TSEErrorEnum.ExportNoneInProgress, type.GetMethod("ConvertError", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(instance, new object[] { error }));
-            Assert.Equal("TSE Error Export None In Progress", type.GetMethod("GetErrorDescription", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { error }));
+            MethodInfo describe = type.GetMethod("GetErrorDescription", BindingFlags.Static | BindingFlags.NonPublic);
+            Assert.Equal("TSE Error Export None In Progress", describe.Invoke(null, new object[] { error }));
+            Assert.Equal("TSE Error Cmd Not Found", describe.Invoke(null, new object[] { Com.Epson.Epsontse.TSEError.TseErrorCmdNotFound }));
         }
     }
 }
