@@ -1,6 +1,7 @@
 // The launcher: plays Android's part in starting the app. Like Android it creates MainApplication and
 // MainActivity and runs their lifecycle; it answers the picker with the folder or file given to it,
-// types the keys given to it, presses Back, answers permission requests, and prints what the app shows.
+// types the keys given to it, presses Back, answers permission requests, has the SumUp app installed,
+// and prints what the app shows.
 // The app's local folder is ~/.local/share/galbevan/Documents.
 using System;
 using System.IO;
@@ -34,6 +35,7 @@ namespace Launcher
             var home = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "galbevan");
             Directory.CreateDirectory(Path.Combine(home, "Documents"));
             Environment.SetEnvironmentVariable("HOME", home);
+            SumUpMerchantApp.Install();
             var activity = Host.Start<MainApplication, MainActivity>();
             Host.Show("started: " + activity.GetType().Name + ", orientation " + activity.RequestedOrientation + ", density " + GalbeVan.App.ScreenDensity);
             GalbeVan.Waiterkey.WaiterkeyInputHandler.Instance.WaiterkeyReceived += (s, code) => Host.Show("waiter key: " + code);

@@ -34,9 +34,9 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 // Invariant culture forces a dot as decimal separator, e.g. 12.5m becomes "12.50".
                 string amount = amountToPay.ToString("0.00", CultureInfo.InvariantCulture);
 
-                // Query values are appended without URL encoding, so spaces, '&' or '+' in the
-                // description, email or phone number change how the query is parsed.
-                Intent intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("sumupmerchant://pay/1.0?affiliate-key=" + CommonFunctions.Crypt.DecryptString(s_SUK, "CRYPT_KEY_PLACEHOLDER_1", "CRYPT_KEY_PLACEHOLDER_2") + "&app-id=APP_ID_PLACEHOLDER&total=" + amount + "&currency=" + currency + "&title=" + description + "&receipt-mobilephone=" + mobilePhoneNumber + "&receipt-email=" + email + "&foreign-tx-id=" + transactionID + "&callback=sumupsampleresult://result"));
+                // Query values are URL-encoded, so spaces, '&' or '+' in the description, email or
+                // phone number reach the SumUp app as written.
+                Intent intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("sumupmerchant://pay/1.0?affiliate-key=" + CommonFunctions.Crypt.DecryptString(s_SUK, "CRYPT_KEY_PLACEHOLDER_1", "CRYPT_KEY_PLACEHOLDER_2") + "&app-id=APP_ID_PLACEHOLDER&total=" + amount + "&currency=" + currency + "&title=" + Android.Net.Uri.Encode(description) + "&receipt-mobilephone=" + Android.Net.Uri.Encode(mobilePhoneNumber) + "&receipt-email=" + Android.Net.Uri.Encode(email) + "&foreign-tx-id=" + Android.Net.Uri.Encode(transactionID) + "&callback=sumupsampleresult://result"));
 
                 mainActivity.StartActivityForResult(intent, MainActivity.SumUpPayment);
                 // True only means the payment app was launched, not that the payment succeeded.

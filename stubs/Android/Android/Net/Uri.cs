@@ -24,6 +24,9 @@ namespace Android.Net
 
         public string Path => System.Uri.TryCreate(m_Text, UriKind.Absolute, out var u) ? Uri.UnescapeDataString(u.AbsolutePath) : m_Text;
 
+        /// <summary>Encodes the text for a URI: all but letters, digits and _-!.~'()* are escaped.</summary>
+        public static string Encode(string s) => s == null ? null : System.Uri.EscapeDataString(s);
+
         public string GetQueryParameter(string key)
         {
             int q = m_Text.IndexOf('?');
