@@ -189,7 +189,10 @@ namespace GalbeVan.Tests
             string old = Globals.BackupFolderPrefix + DateTime.Now.AddDays(-8).ToString("yyyyMMdd");
             Directory.CreateDirectory(Path.Combine(OneDriveClient.DriveFolder, Globals.OneDriveBackupFolder, old));
             var oneDrive = DependencyService.Get<IOneDrive>();
-            ObjMngLicense.Instance.License = ObjMngLicense.LicenseEnum.OK;
+            // The OneDrive backup is a licensed feature: the licence check of a first start runs the demo.
+            CurrentDataStore.DataStore.SystemDB.Execute("UPDATE LicenseData SET FirstStart = ?, LastLicenseExpiryCheck = ?, BoughtSubscription = ?", DateTime.Now, DateTime.MinValue, false);
+            (Plugin.InAppBilling.InAppBillingStore.Installed, Plugin.InAppBilling.InAppBillingStore.Online) = (true, true);
+            Assert.True(await DependencyService.Get<ILicenseManager>().CheckLicenseNonEnterprise(false));
             try
             {
                 Assert.True(await oneDrive.Authenticate());
