@@ -130,6 +130,17 @@ namespace GalbeVan.Tests
             // The picker is cancelled: a cancelled backup is reported as not made.
             Assert.Equal(GalbeVan.TranslationResources.AppResources.backup_konnte_nicht_erstellt_werden, await alert);
 
+            alert = TestHost.NextAlert();
+            activity.OnRequestPermissionsResult(Constants.REQUEST_CODE_EXPORT_LOGS_WRITE_EXTSTORAGE_PERMISSION, new[] { "storage" }, new[] { Permission.Granted });
+            Assert.Equal(GalbeVan.TranslationResources.AppResources.es_ist_ein_fehler_aufgetreten, await alert);
+
+            string pictures = Path.Combine(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, "DCIM", "GalbeVan");
+            SmartOrderRestaurantSettingsPageVM.QRCodeText = TablesEditVM.QRCodeText = "https://example.org/tisch/4";
+            activity.OnRequestPermissionsResult(Constants.REQUEST_CODE_CREATE_QRCODE_SAVE_EXTSTORAGE_PERMISSION, new[] { "storage" }, new[] { Permission.Granted });
+            activity.OnRequestPermissionsResult(Constants.REQUEST_CODE_CREATE_QRCODE_SAVE_EXTSTORAGE_PERMISSION_TABLE_EDIT, new[] { "storage" }, new[] { Permission.Granted });
+            await TestHost.WaitFor(() => File.Exists(Path.Combine(pictures, "SmartOrder_QRCode.png")) && File.Exists(Path.Combine(pictures, "Table_QRCode.png")));
+            Assert.True(File.Exists(Path.Combine(pictures, "Table_QRCode.png")));
+
             activity.PermissionRequestTaskCompletionSource = new TaskCompletionSource<bool>();
             activity.OnRequestPermissionsResult(Constants.REQUEST_PERMISSION_CODE_DELETE_PHOTO, new[] { "storage" }, new[] { Permission.Denied });
             Assert.False(await activity.PermissionRequestTaskCompletionSource.Task);
