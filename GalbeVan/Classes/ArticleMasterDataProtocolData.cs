@@ -9,10 +9,6 @@ namespace GalbeVan.Classes
         [PrimaryKey, AutoIncrement]
         public int Id { get; set; }
 
-        public int ArticleId { get; set; }
-
-        public string ChangeDescription { get; set; }
-
         public DateTime ChangeDateUTC { get; set; }
     }
 }

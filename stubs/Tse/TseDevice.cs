@@ -126,7 +126,6 @@ namespace Stubs.Tse
             public long SignatureCounter { get; set; }
             public long TransactionCounter { get; set; }
             public Dictionary<long, string> OpenTransactions { get; set; } = new Dictionary<long, string>();
-            public Dictionary<string, long> LastTransaction { get; set; } = new Dictionary<string, long>();
             public bool CtssActive { get; set; } = true;
             public bool ExportIfCspTestFails { get; set; }
         }
@@ -402,14 +401,6 @@ namespace Stubs.Tse
                 }
 
                 LogSystem("LogOut", user == UserAdmin ? "Admin" : "TimeAdmin");
-            }
-        }
-
-        public bool IsLoggedIn(int user)
-        {
-            lock (m_Lock)
-            {
-                return user == UserAdmin ? m_AdminLoggedIn : user == UserTimeAdmin && m_TimeAdminLoggedIn;
             }
         }
 
@@ -724,7 +715,6 @@ namespace Stubs.Tse
         private TseTransactionResponse LogTransaction(string operation, string clientId, long transactionNumber, byte[] processData, string processType)
         {
             processData ??= Array.Empty<byte>();
-            m_State.LastTransaction[clientId] = transactionNumber;
             long time = Now;
             string name = "Unixt_" + time + "_Sig-{0}_Log-Tra_No-" + transactionNumber + "_" + operation + "_Client-" + clientId + ".log";
             TseLogEntry entry = Sign(TseLogEntry.TypeTransaction, name, time, new[]

@@ -11,9 +11,6 @@ namespace GalbeVan.DSFinV_K.TSE
         [JsonProperty("result")]
         public string Result { get; set; }
 
-        [JsonProperty("function")]
-        public string Function { get; set; }
-
         /// <summary>
         /// Zusätzliche Angaben bei einer fehlgeschlagenen Anmeldung.
         /// </summary>

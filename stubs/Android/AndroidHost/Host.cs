@@ -54,8 +54,6 @@ namespace Android.App
             Console.WriteLine(text);
         }
 
-        public static void RegisterSystemService(string name, Java.Lang.Object service) => s_Services[name] = service;
-
         internal static Java.Lang.Object GetSystemService(string name) => s_Services.TryGetValue(name, out var s) ? s : null;
 
         internal static void StartActivity(Context context, Intent intent)

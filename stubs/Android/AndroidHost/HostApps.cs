@@ -17,12 +17,6 @@ namespace Android.App
                 s_Apps[scheme] = app;
         }
 
-        public static void UninstallApp(string scheme)
-        {
-            lock (s_Apps)
-                s_Apps.Remove(scheme);
-        }
-
         private static Func<Intent, (Result Result, Intent Data)?> AppFor(Intent intent)
         {
             string scheme = intent.Data?.Scheme;

@@ -10,16 +10,10 @@ namespace Android.App
 
         public Presentation(Context outerContext, Display display)
         {
-            Display = display;
         }
-
-        /// <summary>The display it shows on.</summary>
-        public Display Display { get; }
 
         /// <summary>What it shows, for the host to look at.</summary>
         public View ContentView => m_ContentView;
-
-        public bool IsShowing { get; private set; }
 
         public void SetContentView(View view)
         {
@@ -28,12 +22,10 @@ namespace Android.App
 
         public void Show()
         {
-            IsShowing = true;
         }
 
         public void Dismiss()
         {
-            IsShowing = false;
         }
     }
 }

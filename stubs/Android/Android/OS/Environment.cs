@@ -4,7 +4,6 @@ namespace Android.OS
     public static class Environment
     {
         public const string DirectoryDocuments = "Documents";
-        public const string DirectoryDcim = "DCIM";
 
         public static Java.IO.File ExternalStorageDirectory => new Java.IO.File(System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("HOME") ?? System.IO.Path.GetTempPath(), "ExternalStorage"));
 

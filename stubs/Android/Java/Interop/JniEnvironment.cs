@@ -48,11 +48,6 @@ namespace Java.Interop
         public JavaThrowable(string message) : base(message)
         {
         }
-
-        public string getMessage()
-        {
-            return Message;
-        }
     }
 
     /// <summary>java/lang/Class on the Java side: a class reference.</summary>

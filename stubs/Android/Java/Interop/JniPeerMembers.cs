@@ -212,11 +212,6 @@ namespace Java.Interop
             return (long)Invoke(encodedMember, parameters);
         }
 
-        public unsafe int InvokeInt32Method(string encodedMember, JniArgumentValue* parameters)
-        {
-            return (int)Invoke(encodedMember, parameters);
-        }
-
         public unsafe bool InvokeBooleanMethod(string encodedMember, JniArgumentValue* parameters)
         {
             return (bool)Invoke(encodedMember, parameters);

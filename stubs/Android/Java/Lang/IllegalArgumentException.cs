@@ -8,10 +8,7 @@ namespace Java.Lang
     {
         public RuntimeException(Throwable cause) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
-            Cause = cause;
         }
-
-        public Throwable Cause { get; }
     }
 
     public class IllegalArgumentException : RuntimeException
