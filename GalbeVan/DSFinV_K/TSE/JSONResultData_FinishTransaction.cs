@@ -1,31 +1,9 @@
-using Newtonsoft.Json;
-
 namespace GalbeVan.DSFinV_K.TSE
 {
     /// <summary>
-    /// Antwort auf FinishTransaction der TSE im Drucker.
+    /// Antwort auf FinishTransaction der TSE im Drucker: dieselben Angaben wie bei StartTransaction.
     /// </summary>
-    public class JSONResultData_FinishTransaction : JSONResultData
+    public class JSONResultData_FinishTransaction : JSONResultData_StartTransaction
     {
-        [JsonIgnore]
-        public TransactionOutput Output => RawOutput?.ToObject<TransactionOutput>();
-
-        public class TransactionOutput
-        {
-            [JsonProperty("transactionNumber")]
-            public long TransactionNumber { get; set; }
-
-            [JsonProperty("signatureCounter")]
-            public long SignatureCounter { get; set; }
-
-            [JsonProperty("logTime")]
-            public long LogTime { get; set; }
-
-            [JsonProperty("serialNumber")]
-            public string SerialNumber { get; set; }
-
-            [JsonProperty("signature")]
-            public string Signature { get; set; }
-        }
     }
 }

@@ -12,7 +12,6 @@ namespace Stubs.Tse.Wormapi
     {
         public bool swigCMemOwn = true;
         private TseDevice m_Device;
-        private int m_KeepAliveSeconds;
 
         public WormStore(string wormDirectory)
         {
@@ -54,12 +53,10 @@ namespace Stubs.Tse.Wormapi
 
         public void keepAliveConfigure(int seconds)
         {
-            m_KeepAliveSeconds = seconds;
         }
 
         public void keepAliveDisable()
         {
-            m_KeepAliveSeconds = 0;
         }
 
         // Setup and users

@@ -190,26 +190,29 @@ namespace Java.Interop
             return null;
         }
 
+        /// <summary>The types of an assembly that load (none of a dynamic one).</summary>
+        private static Type[] LoadableTypes(Assembly assembly)
+        {
+            if (assembly.IsDynamic)
+            {
+                return Type.EmptyTypes;
+            }
+
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                return ex.Types.Where(t => t != null).ToArray();
+            }
+        }
+
         private static void ScanJavaClasses(IEnumerable<Assembly> assemblies)
         {
             foreach (Assembly assembly in assemblies)
             {
-                if (assembly.IsDynamic)
-                {
-                    continue;
-                }
-
-                Type[] types;
-                try
-                {
-                    types = assembly.GetTypes();
-                }
-                catch (ReflectionTypeLoadException ex)
-                {
-                    types = ex.Types.Where(t => t != null).ToArray();
-                }
-
-                foreach (Type type in types)
+                foreach (Type type in LoadableTypes(assembly))
                 {
                     var attribute = type.GetCustomAttribute<JavaClassAttribute>(false);
                     if (attribute != null)
@@ -407,22 +410,7 @@ namespace Java.Interop
             var peerTypes = new Dictionary<string, List<Type>>();
             foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
-                if (assembly.IsDynamic)
-                {
-                    continue;
-                }
-
-                Type[] types;
-                try
-                {
-                    types = assembly.GetTypes();
-                }
-                catch (ReflectionTypeLoadException ex)
-                {
-                    types = ex.Types.Where(t => t != null).ToArray();
-                }
-
-                foreach (Type type in types)
+                foreach (Type type in LoadableTypes(assembly))
                 {
                     if (!typeof(IJavaObject).IsAssignableFrom(type))
                     {
