@@ -1,18 +1,15 @@
-// Stand-in for android.app.PendingIntent: an intent that the system sends later for the app.
+// Stand-in for android.app.PendingIntent: an intent for the system to send later (here no USB device asks for it).
 namespace Android.App
 {
     public sealed partial class PendingIntent : Java.Lang.Object
     {
-        private PendingIntent(Android.Content.Intent intent)
+        private PendingIntent()
         {
-            Intent = intent;
         }
-
-        internal Android.Content.Intent Intent { get; }
 
         public static PendingIntent GetBroadcast(Android.Content.Context context, int requestCode, Android.Content.Intent intent, PendingIntentFlags flags)
         {
-            return new PendingIntent(intent);
+            return new PendingIntent();
         }
     }
 
