@@ -250,7 +250,6 @@ namespace Stubs.Tse
         /// <summary>The device clock in Unix seconds.</summary>
         public long Now { get { lock (m_Lock) { return DateTimeOffset.UtcNow.ToUnixTimeSeconds() + m_State.TimeOffset; } } }
 
-        public string[] ListClients() { lock (m_Lock) { return m_State.Clients.ToArray(); } }
 
         #endregion
 
@@ -529,58 +528,6 @@ namespace Stubs.Tse
             }
         }
 
-        public void DeregisterClient(string clientId)
-        {
-            lock (m_Lock)
-            {
-                RequireAdmin();
-                if (!m_State.Clients.Contains(clientId))
-                {
-                    throw new TseDeviceException(TseErrors.ClientNotRegistered, "Client not registered");
-                }
-
-                if (m_State.OpenTransactions.ContainsValue(clientId))
-                {
-                    throw new TseDeviceException(TseErrors.ClientHasUnfinishedTransactions, "Client has unfinished transactions");
-                }
-
-                m_State.Clients.Remove(clientId);
-                Save();
-                LogSystem("DeregisterClient", clientId);
-            }
-        }
-
-        public void SetCtss(bool active)
-        {
-            lock (m_Lock)
-            {
-                RequireAdmin();
-                m_State.CtssActive = active;
-                Save();
-            }
-        }
-
-        public void SetExportIfCspTestFails(bool enabled)
-        {
-            lock (m_Lock)
-            {
-                RequireAdmin();
-                m_State.ExportIfCspTestFails = enabled;
-                Save();
-            }
-        }
-
-        public void Decommission()
-        {
-            lock (m_Lock)
-            {
-                RequireAdmin();
-                LogSystem("Decommission", null);
-                m_State.Decommissioned = true;
-                Save();
-            }
-        }
-
         /// <summary>Back to the state of a new device: no setup, no key, no log (the serial stays).</summary>
         public void FactoryReset()
         {
@@ -596,24 +543,6 @@ namespace Stubs.Tse
                 m_AdminLoggedIn = false;
                 m_TimeAdminLoggedIn = false;
                 Save();
-            }
-        }
-
-        /// <summary>Deletes the log messages (after they were exported); needs the admin.</summary>
-        public void DeleteStoredData()
-        {
-            lock (m_Lock)
-            {
-                RequireAdmin();
-                if (m_State.OpenTransactions.Count > 0)
-                {
-                    throw new TseDeviceException(TseErrors.TseHasUnfinishedTransactions, "TSE has unfinished transactions");
-                }
-
-                if (Directory.Exists(LogFolder))
-                {
-                    Directory.Delete(LogFolder, true);
-                }
             }
         }
 
@@ -874,12 +803,6 @@ namespace Stubs.Tse
         public byte[] ExportTarFilteredTime(long from, long to, string clientId)
         {
             return ExportTar(e => e.LogTime >= from && e.LogTime <= to && (string.IsNullOrEmpty(clientId) || e.ClientId == clientId));
-        }
-
-        /// <summary>Transaction number range (inclusive), optionally only one client's.</summary>
-        public byte[] ExportTarFilteredTransaction(long from, long to, string clientId)
-        {
-            return ExportTar(e => e.Type == TseLogEntry.TypeTransaction && e.TransactionNumber >= from && e.TransactionNumber <= to && (string.IsNullOrEmpty(clientId) || e.ClientId == clientId));
         }
 
         /// <summary>
