@@ -32,8 +32,6 @@ namespace Stubs.Tse
 
         public int Port => ((IPEndPoint)m_Listener.LocalEndpoint).Port;
 
-        public TseDevice Device => m_Device;
-
         public void Dispose()
         {
             m_Listener.Stop();

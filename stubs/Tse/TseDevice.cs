@@ -37,7 +37,6 @@ namespace Stubs.Tse
         public string ClientId { get; set; }
         public long TransactionNumber { get; set; }
         public string FileName { get; set; }
-        public byte[] ProcessData { get; set; }
         /// <summary>The signed data followed by the 64-byte signature.</summary>
         public byte[] LogMessage { get; set; }
     }
@@ -716,7 +715,6 @@ namespace Stubs.Tse
                 ClientId = clientId,
                 TransactionNumber = transactionNumber,
                 FileName = string.Format(CultureInfo.InvariantCulture, nameFormat, counter),
-                ProcessData = processData,
                 LogMessage = data.Concat(signature).ToArray(),
             };
             Directory.CreateDirectory(LogFolder);
@@ -749,7 +747,6 @@ namespace Stubs.Tse
                 {
                     var meta = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(metaFile));
                     byte[] message = File.ReadAllBytes(Path.ChangeExtension(metaFile, ".log"));
-                    string processData = Encoding.UTF8.GetString(message, 0, message.Length - SignatureLength).Split('\n').FirstOrDefault(l => l.StartsWith("processData="));
                     entries.Add(new TseLogEntry
                     {
                         SignatureCounter = long.Parse(Path.GetFileNameWithoutExtension(metaFile), CultureInfo.InvariantCulture),
@@ -758,7 +755,6 @@ namespace Stubs.Tse
                         TransactionNumber = long.Parse(meta["tx"], CultureInfo.InvariantCulture),
                         LogTime = long.Parse(meta["time"], CultureInfo.InvariantCulture),
                         FileName = meta["name"],
-                        ProcessData = processData == null ? Array.Empty<byte>() : Convert.FromBase64String(processData.Substring("processData=".Length)),
                         LogMessage = message,
                     });
                 }

@@ -56,12 +56,6 @@ namespace Android.App
 
         internal static Java.Lang.Object GetSystemService(string name) => s_Services.TryGetValue(name, out var s) ? s : null;
 
-        internal static void StartActivity(Context context, Intent intent)
-        {
-            StartedIntents.Add(intent);
-            Show("start: " + (intent.Data?.ToString() ?? intent.Action));
-        }
-
         /// <summary>Answers after the caller has returned, as Android does.</summary>
         internal static void StartActivityForResult(Activity activity, Intent intent, int requestCode)
         {

@@ -8,8 +8,6 @@ namespace Android.App
 {
     public partial class Activity : Context
     {
-        public virtual Intent Intent { get; set; }
-
         public virtual Android.Content.PM.ScreenOrientation RequestedOrientation { get; set; }
 
         public virtual Android.Content.Res.Resources Resources => Android.Content.Res.Resources.System;

@@ -29,11 +29,6 @@ namespace Android.Content
             return Android.App.Host.GetSystemService(name);
         }
 
-        public virtual void StartActivity(Intent intent)
-        {
-            Android.App.Host.StartActivity(this, intent);
-        }
-
         public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
         {
             Android.App.Host.RegisterReceiver(this, receiver, filter);

@@ -22,8 +22,6 @@ namespace Android.Net
         /// <summary>The local path of a file:// URI, else null.</summary>
         public string LocalPath => System.Uri.TryCreate(m_Text, UriKind.Absolute, out var u) && u.IsFile ? u.LocalPath : null;
 
-        public string Path => System.Uri.TryCreate(m_Text, UriKind.Absolute, out var u) ? Uri.UnescapeDataString(u.AbsolutePath) : m_Text;
-
         /// <summary>Encodes the text for a URI: all but letters, digits and _-!.~'()* are escaped.</summary>
         public static string Encode(string s) => s == null ? null : System.Uri.EscapeDataString(s);
 

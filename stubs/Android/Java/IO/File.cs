@@ -9,6 +9,5 @@ namespace Java.IO
         }
 
         public string AbsolutePath { get; }
-        public string Path => AbsolutePath;
     }
 }

@@ -51,11 +51,8 @@ namespace Java.Interop
     {
         internal JniType(string name)
         {
-            Name = name;
             PeerReference = new JniObjectReference(JniEnvironment.NewRef(new JavaClassRef(name)));
         }
-
-        public string Name { get; }
 
         public JniObjectReference PeerReference { get; }
     }

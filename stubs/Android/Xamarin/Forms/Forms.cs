@@ -18,15 +18,12 @@ namespace Xamarin.Forms
     {
         public static bool IsInitialized { get; private set; }
 
-        public static Android.Content.Context Context { get; private set; }
-
         public static void SetFlags(params string[] flags)
         {
         }
 
         public static void Init(Android.Content.Context activity, Android.OS.Bundle bundle)
         {
-            Context = activity;
             Init();
         }
 

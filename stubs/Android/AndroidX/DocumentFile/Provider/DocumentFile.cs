@@ -28,8 +28,6 @@ namespace AndroidX.DocumentFile.Provider
 
         public bool IsDirectory => Directory.Exists(m_Path);
 
-        public bool IsFile => File.Exists(m_Path);
-
         public string Name => Path.GetFileName(m_Path);
 
         public Android.Net.Uri Uri => Android.Net.Uri.FromFile(new Java.IO.File(m_Path));
