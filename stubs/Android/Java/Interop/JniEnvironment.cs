@@ -59,8 +59,6 @@ namespace Java.Interop
         }
 
         public string Name { get; }
-
-        public Type Type => JniEnvironment.FindJavaClass(Name);
     }
 
     /// <summary>A method id (GetMethodID): name and signature.</summary>
