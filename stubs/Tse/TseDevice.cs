@@ -37,6 +37,7 @@ namespace Stubs.Tse
         public string ClientId { get; set; }
         public long TransactionNumber { get; set; }
         public string FileName { get; set; }
+        public byte[] ProcessData { get; set; }
         /// <summary>The signed data followed by the 64-byte signature.</summary>
         public byte[] LogMessage { get; set; }
     }
@@ -249,6 +250,7 @@ namespace Stubs.Tse
         /// <summary>The device clock in Unix seconds.</summary>
         public long Now { get { lock (m_Lock) { return DateTimeOffset.UtcNow.ToUnixTimeSeconds() + m_State.TimeOffset; } } }
 
+        public string[] ListClients() { lock (m_Lock) { return m_State.Clients.ToArray(); } }
 
         #endregion
 
@@ -527,6 +529,58 @@ namespace Stubs.Tse
             }
         }
 
+        public void DeregisterClient(string clientId)
+        {
+            lock (m_Lock)
+            {
+                RequireAdmin();
+                if (!m_State.Clients.Contains(clientId))
+                {
+                    throw new TseDeviceException(TseErrors.ClientNotRegistered, "Client not registered");
+                }
+
+                if (m_State.OpenTransactions.ContainsValue(clientId))
+                {
+                    throw new TseDeviceException(TseErrors.ClientHasUnfinishedTransactions, "Client has unfinished transactions");
+                }
+
+                m_State.Clients.Remove(clientId);
+                Save();
+                LogSystem("DeregisterClient", clientId);
+            }
+        }
+
+        public void SetCtss(bool active)
+        {
+            lock (m_Lock)
+            {
+                RequireAdmin();
+                m_State.CtssActive = active;
+                Save();
+            }
+        }
+
+        public void SetExportIfCspTestFails(bool enabled)
+        {
+            lock (m_Lock)
+            {
+                RequireAdmin();
+                m_State.ExportIfCspTestFails = enabled;
+                Save();
+            }
+        }
+
+        public void Decommission()
+        {
+            lock (m_Lock)
+            {
+                RequireAdmin();
+                LogSystem("Decommission", null);
+                m_State.Decommissioned = true;
+                Save();
+            }
+        }
+
         /// <summary>Back to the state of a new device: no setup, no key, no log (the serial stays).</summary>
         public void FactoryReset()
         {
@@ -542,6 +596,24 @@ namespace Stubs.Tse
                 m_AdminLoggedIn = false;
                 m_TimeAdminLoggedIn = false;
                 Save();
+            }
+        }
+
+        /// <summary>Deletes the log messages (after they were exported); needs the admin.</summary>
+        public void DeleteStoredData()
+        {
+            lock (m_Lock)
+            {
+                RequireAdmin();
+                if (m_State.OpenTransactions.Count > 0)
+                {
+                    throw new TseDeviceException(TseErrors.TseHasUnfinishedTransactions, "TSE has unfinished transactions");
+                }
+
+                if (Directory.Exists(LogFolder))
+                {
+                    Directory.Delete(LogFolder, true);
+                }
             }
         }
 
@@ -715,6 +787,7 @@ namespace Stubs.Tse
                 ClientId = clientId,
                 TransactionNumber = transactionNumber,
                 FileName = string.Format(CultureInfo.InvariantCulture, nameFormat, counter),
+                ProcessData = processData,
                 LogMessage = data.Concat(signature).ToArray(),
             };
             Directory.CreateDirectory(LogFolder);
@@ -747,6 +820,7 @@ namespace Stubs.Tse
                 {
                     var meta = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(metaFile));
                     byte[] message = File.ReadAllBytes(Path.ChangeExtension(metaFile, ".log"));
+                    string processData = Encoding.UTF8.GetString(message, 0, message.Length - SignatureLength).Split('\n').FirstOrDefault(l => l.StartsWith("processData="));
                     entries.Add(new TseLogEntry
                     {
                         SignatureCounter = long.Parse(Path.GetFileNameWithoutExtension(metaFile), CultureInfo.InvariantCulture),
@@ -755,6 +829,7 @@ namespace Stubs.Tse
                         TransactionNumber = long.Parse(meta["tx"], CultureInfo.InvariantCulture),
                         LogTime = long.Parse(meta["time"], CultureInfo.InvariantCulture),
                         FileName = meta["name"],
+                        ProcessData = processData == null ? Array.Empty<byte>() : Convert.FromBase64String(processData.Substring("processData=".Length)),
                         LogMessage = message,
                     });
                 }
@@ -799,6 +874,12 @@ namespace Stubs.Tse
         public byte[] ExportTarFilteredTime(long from, long to, string clientId)
         {
             return ExportTar(e => e.LogTime >= from && e.LogTime <= to && (string.IsNullOrEmpty(clientId) || e.ClientId == clientId));
+        }
+
+        /// <summary>Transaction number range (inclusive), optionally only one client's.</summary>
+        public byte[] ExportTarFilteredTransaction(long from, long to, string clientId)
+        {
+            return ExportTar(e => e.Type == TseLogEntry.TypeTransaction && e.TransactionNumber >= from && e.TransactionNumber <= to && (string.IsNullOrEmpty(clientId) || e.ClientId == clientId));
         }
 
         /// <summary>

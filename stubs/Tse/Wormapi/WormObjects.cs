@@ -88,7 +88,7 @@ namespace Stubs.Tse.Wormapi
     {
         public bool swigCMemOwn = true;
         private readonly List<TseLogEntry> m_Entries;
-        private readonly int m_Index;
+        private int m_Index;
 
         internal WormEntry(TseDevice device, int index)
         {
@@ -107,19 +107,26 @@ namespace Stubs.Tse.Wormapi
         public void close() { }
         public void delete() { }
         public bool isValid() => m_Index >= 0 && m_Index < m_Entries.Count;
+        public void next() => m_Index++;
         public long id() => Current.SignatureCounter;
         public WormEntryType type() => WormEntryType.swigToEnum(Current.Type);
+        public long logMessageLength() => Current.LogMessage.Length;
+        public byte[] readLogMessage() => Current.LogMessage;
+        public long processDataLength() => Current.ProcessData.Length;
+        public byte[] readProcessData() => Current.ProcessData;
     }
 
     [JavaClass("com/solletro/wormapi/WormInitialCredentials")]
     public class WormInitialCredentials
     {
         public bool swigCMemOwn = true;
+        private readonly byte[] m_AdminPuk;
         private readonly byte[] m_AdminPin;
         private readonly byte[] m_TimeAdminPin;
 
-        internal WormInitialCredentials(byte[] adminPin, byte[] timeAdminPin)
+        internal WormInitialCredentials(byte[] adminPuk, byte[] adminPin, byte[] timeAdminPin)
         {
+            m_AdminPuk = adminPuk;
             m_AdminPin = adminPin;
             m_TimeAdminPin = timeAdminPin;
         }
@@ -127,6 +134,7 @@ namespace Stubs.Tse.Wormapi
         public static long getCPtr(WormInitialCredentials obj) => obj == null ? 0 : obj.GetHashCode();
         public void close() { }
         public void delete() { }
+        public byte[] adminPuk() => m_AdminPuk;
         public byte[] adminPin() => m_AdminPin;
         public byte[] timeAdminPin() => m_TimeAdminPin;
     }
@@ -150,6 +158,8 @@ namespace Stubs.Tse.Wormapi
         public void close() { }
         public void delete() { }
         public void swigDirectorDisconnect() { }
+        public void swigReleaseOwnership() { swigCMemOwn = false; }
+        public void swigTakeOwnership() { swigCMemOwn = true; }
     }
 
     [JavaClass("com/solletro/wormapi/WormExportTarIncrementalCallback")]
@@ -170,6 +180,8 @@ namespace Stubs.Tse.Wormapi
         public void close() { }
         public void delete() { }
         public void swigDirectorDisconnect() { }
+        public void swigReleaseOwnership() { swigCMemOwn = false; }
+        public void swigTakeOwnership() { swigCMemOwn = true; }
     }
 
     [JavaClass("com/solletro/wormapi/WormExportTarIncrementalResponse")]

@@ -51,14 +51,32 @@ namespace Stubs.Tse.Wormapi
 
         public byte[] getLogMessageCertificate() => Device.Certificate;
 
+        public void keepAliveConfigure(int seconds)
+        {
+        }
+
+        public void keepAliveDisable()
+        {
+        }
+
         // Setup and users
         public void tse_setup(byte[] credentialSeed, byte[] adminPuk, byte[] adminPin, byte[] timeAdminPin, string clientId) => WormException.Run(() => Device.Setup(credentialSeed, adminPuk, adminPin, timeAdminPin, clientId));
+        public void tse_initialize() => WormException.Run(() => { if (!Device.IsInitialized) throw new TseDeviceException(TseErrors.TseNotInitialized, "Run tse_setup first"); });
         public void tse_registerClient(string clientId) => WormException.Run(() => Device.RegisterClient(clientId));
+        public void tse_deregisterClient(string clientId) => WormException.Run(() => Device.DeregisterClient(clientId));
+        public string[] tse_listRegisteredClients() => WormException.Run(() => Device.ListClients());
         public void tse_runSelfTest(string clientId) => WormException.Run(() => Device.RunSelfTest(clientId));
         public void tse_updateTime(long newDateTime) => WormException.Run(() => Device.UpdateTime(newDateTime));
         public void tse_factoryReset() => WormException.Run(() => Device.FactoryReset());
+        public void tse_decommission() => WormException.Run(() => Device.Decommission());
+        public void tse_ctss_enable() => WormException.Run(() => Device.SetCtss(true));
+        public void tse_ctss_disable() => WormException.Run(() => Device.SetCtss(false));
+        public void tse_enableExportIfCspTestFails() => WormException.Run(() => Device.SetExportIfCspTestFails(true));
+        public void tse_disableExportIfCspTestFails() => WormException.Run(() => Device.SetExportIfCspTestFails(false));
 
         // Firmware updates need the hardware's update channel, which the emulated device lacks.
+        public void tse_firmwareUpdate(byte[] firmware) => throw new WormException(TseErrors.FwuNotAvailable);
+        public void tse_firmwareUpdate_applyBundled() => throw new WormException(TseErrors.FwuNotAvailable);
         public WormTseFirmwareUpdate tse_firmwareUpdate_isBundledAvailable() => WormTseFirmwareUpdate.WORM_FW_NONE;
         public WormFirmwareUpdateCheckResponse tse_firmwareUpdate_check() => throw new WormException(TseErrors.FwuNotAvailable);
         public WormFlashHealthSummary flashHealthSummary() => throw new WormException(TseErrors.CmdNotSupported);
@@ -69,7 +87,7 @@ namespace Stubs.Tse.Wormapi
         public void user_unblock(WormUserId id, byte[] puk, byte[] newPin) => WormException.Run(() => Device.Unblock(id.Value, puk, newPin));
         public void user_change_puk(byte[] oldPuk, byte[] newPuk) => WormException.Run(() => Device.ChangePuk(oldPuk, newPuk));
 
-        /// <summary>The initial PINs derived from the credential seed.</summary>
+        /// <summary>The initial PUK and PINs derived from the credential seed.</summary>
         public WormInitialCredentials user_deriveInitialCredentials(byte[] credentialSeed)
         {
             byte[] Derive(string label, int digits)
@@ -78,7 +96,7 @@ namespace Stubs.Tse.Wormapi
                 return Encoding.ASCII.GetBytes(string.Concat(mac.Take(digits).Select(b => (char)('0' + b % 10))));
             }
 
-            return new WormInitialCredentials(Derive("adminPin", 5), Derive("timeAdminPin", 5));
+            return new WormInitialCredentials(Derive("adminPuk", 6), Derive("adminPin", 5), Derive("timeAdminPin", 5));
         }
 
         // Transactions
@@ -100,7 +118,9 @@ namespace Stubs.Tse.Wormapi
         }
 
         // Exports
+        public void export_tar(WormExportTarCallback callback) => Send(WormException.Run(() => Device.ExportTar(e => true)), callback);
         public void export_tar_filtered_time(long startDate, long endDate, string clientId, WormExportTarCallback callback) => Send(WormException.Run(() => Device.ExportTarFilteredTime(startDate, endDate, clientId)), callback);
+        public void export_tar_filtered_transaction(long startTransactionNumber, long endTransactionNumber, string clientId, WormExportTarCallback callback) => Send(WormException.Run(() => Device.ExportTarFilteredTransaction(startTransactionNumber, endTransactionNumber, clientId)), callback);
 
         public WormExportTarIncrementalResponse export_tar_incremental(byte[] lastState, WormExportTarIncrementalCallback callback) => export_tar_incremental_ex(lastState, 0, callback);
 
@@ -122,6 +142,31 @@ namespace Stubs.Tse.Wormapi
             }
 
             return new WormExportTarIncrementalResponse(newState, first, last);
+        }
+
+        public long export_tar_incremental_size(byte[] lastState)
+        {
+            try
+            {
+                return WormException.Run(() => Device.ExportTarIncremental(lastState, 0, out _, out _, out _)).Length;
+            }
+            catch (WormException ex) when (ex.error() == WormError.WORM_ERROR_INCREMENTAL_EXPORT_NO_DATA)
+            {
+                return 0;
+            }
+        }
+
+        public long export_tar_incremental_sizeInSectors(byte[] lastState) => (export_tar_incremental_size(lastState) + 511) / 512;
+
+        public void export_deleteStoredData() => WormException.Run(() => Device.DeleteStoredData());
+
+        /// <summary>Writes the life cycle management file (the device's state) into the folder.</summary>
+        public string export_lcm_file(string targetDirectory)
+        {
+            TseDevice device = Device;
+            string path = System.IO.Path.Combine(targetDirectory, Convert.ToHexString(device.SerialNumber) + ".lcm");
+            System.IO.File.WriteAllText(path, "serialNumber=" + Convert.ToBase64String(device.SerialNumber) + "\ninitialized=" + device.IsInitialized + "\ndecommissioned=" + device.IsDecommissioned + "\nsignatureCounter=" + device.CreatedSignatures + "\n");
+            return path;
         }
 
         private const int ChunkSize = 8192;
