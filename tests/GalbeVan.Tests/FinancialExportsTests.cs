@@ -219,9 +219,10 @@ namespace GalbeVan.Tests
             {
                 Host.PickerFolder = TestHost.NewFolder();
                 Assert.Null(await export());
-                string handled = null;
+                string handled = null, log = Path.Combine(TestHost.LocalFolder, Logwriter.GetLogFileName());
                 await TestHost.WaitFor(() => (handled = Directory.GetDirectories(Host.PickerFolder).FirstOrDefault()) != null
-                    && File.ReadAllText(Path.Combine(TestHost.LocalFolder, Logwriter.GetLogFileName())).Contains("xport: " + Path.GetFileName(handled)));
+                    && File.Exists(log) && File.ReadAllText(log).Contains("xport: " + Path.GetFileName(handled)));
+                Assert.Contains("xport: " + Path.GetFileName(handled), File.ReadAllText(log));
                 Assert.Matches("^GalbeVan_" + folder + @"_\d{8}_\d{6}$", Path.GetFileName(handled));
                 Assert.NotEmpty(Directory.GetFiles(handled));
             }
