@@ -15,14 +15,12 @@ namespace GalbeVan.Tests
     {
         public static string Local(string name) => Path.Combine(TestHost.LocalFolder, name);
 
-        /// <summary>Opens the app's databases (once) with MainActivity in front.</summary>
+        /// <summary>The app's databases, opened by the app's start, with MainActivity in front.</summary>
         public static LocalDataStore OpenStore()
         {
             _ = TestHost.LocalFolder;
-            if (!(CrossCurrentActivity.Current.Activity is MainActivity))
-                CrossCurrentActivity.Current.Activity = new MainActivity();
-            if (CurrentDataStore.DataStore == null)
-                CurrentDataStore.DataStore = LocalDataStore.GetInstanceAsync().Result;
+            if (CurrentDataStore.DataStore == null || !(CrossCurrentActivity.Current.Activity is MainActivity))
+                Host.Start<MainApplication, MainActivity>();
             _ = LocalSettingsDataStore.Instance;
             return CurrentDataStore.DataStore;
         }

@@ -27,8 +27,7 @@ namespace GalbeVan.Tests
         /// <summary>The app's exports on the journal database, with the picker answering later (MainActivity's part is played by the test).</summary>
         static IFinancialExports Start()
         {
-            _ = TestHost.LocalFolder;
-            CurrentDataStore.DataStore = s_Store ??= LocalDataStore.GetInstanceAsync().Result;
+            s_Store = BackupTestHelpers.OpenStore();
             CrossCurrentActivity.Current.Activity = new MainActivity();
             Host.PickerFolder = TestHost.NewFolder();
             var started = s_Started = new TaskCompletionSource<(Intent, int)>();

@@ -19,8 +19,7 @@ namespace GalbeVan.Tests
         /// first start: the demo started the given days ago, no check made yet.</summary>
         public LicenceTests()
         {
-            _ = TestHost.LocalFolder;
-            CurrentDataStore.DataStore ??= LocalDataStore.GetInstanceAsync().Result;
+            BackupTestHelpers.OpenStore();
             (InAppBillingStore.Installed, InAppBillingStore.Online) = (true, true);
             InAppBillingStore.Products.Clear();
             InAppBillingStore.Purchases.Clear();

@@ -11,6 +11,7 @@ using GalbeVan.DataStore;
 using GalbeVan.Droid;
 using GalbeVan.Helpers;
 using GalbeVan.Interfaces;
+using GalbeVan.ObjectManagers;
 using GalbeVan.ViewModels;
 using GalbeVan.Waiterkey;
 using Plugin.CurrentActivity;
@@ -29,11 +30,19 @@ namespace GalbeVan.Tests
         }
 
         [Fact]
-        public void StartLoadsTheAppAndDestroyStopsTheTSEKeepAlive()
+        public async Task AFirstStartOpensTheStoreAndRunsTheDemoAndDestroyStopsTheTSEKeepAlive()
         {
+            CurrentDataStore.DataStore?.CloseDatabases();
+            CurrentDataStore.DataStore = null;
+            File.Delete(Path.Combine(TestHost.LocalFolder, LocalDataStore.SystemDBFileName));
+            Plugin.InAppBilling.InAppBillingStore.Installed = true;
+            ObjMngLicense.Instance.License = ObjMngLicense.LicenseEnum.NotBoughtFail;
             Host.DisplayMetrics.Density = 2f;
             var activity = Start();
             Host.DisplayMetrics.Density = 1f;
+            Assert.NotNull(CurrentDataStore.DataStore);
+            await DependencyService.Get<ILicenseManager>().CheckLicenseNonEnterprise(false);
+            Assert.Equal(ObjMngLicense.LicenseEnum.DemoOK, ObjMngLicense.Instance.License);
             Assert.IsType<App>(Xamarin.Forms.Application.Current);
             Assert.Equal(ScreenOrientation.SensorLandscape, activity.RequestedOrientation);
             Assert.Equal(2f, App.ScreenDensity);
