@@ -20,12 +20,13 @@ namespace GalbeVan.ViewModels
             return DependencyService.Get<IFinancialExports>().ExportReceipts(ExportFromUTC, ExportToUTC, true, true);
         }
 
-        /// <summary>Records the outcome of the receipt export into a picked folder.</summary>
+        /// <summary>Records and shows the outcome of the receipt export into a picked folder.</summary>
         public static void HandleReceiptExportResult(ExportResult result)
         {
             if (result == null)
                 return;
             Logwriter.WriteLog(result.Success ? "Receipt export: " + result.ExportPath : "Receipt export failed: " + result.ErrorMessage, "ReceiptsListVM.HandleReceiptExportResult");
+            _ = MainPageViewModelsManager.ShowExportResult(result);
         }
     }
 }

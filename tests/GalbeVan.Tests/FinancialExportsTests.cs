@@ -217,7 +217,9 @@ namespace GalbeVan.Tests
             })
             {
                 Host.PickerFolder = TestHost.NewFolder();
+                var alert = TestHost.NextAlert();
                 Assert.Null(await export());
+                Assert.Equal(AppResources.export_erfolgreich_abgeschlossen, await alert);
                 string handled = null, log = Path.Combine(TestHost.LocalFolder, Logwriter.GetLogFileName());
                 await TestHost.WaitFor(() => (handled = Directory.GetDirectories(Host.PickerFolder).FirstOrDefault()) != null
                     && File.Exists(log) && File.ReadAllText(log).Contains("xport: " + Path.GetFileName(handled)));
@@ -225,6 +227,9 @@ namespace GalbeVan.Tests
                 Assert.Matches("^GalbeVan_" + folder + @"_\d{8}_\d{6}$", Path.GetFileName(handled));
                 Assert.NotEmpty(Directory.GetFiles(handled));
             }
+            var failed = TestHost.NextAlert();
+            Assert.Null(await exports.WriteExportFiles_DSFinVK(data, null, "tse.tar", from, from.AddDays(1), 1));
+            Assert.Equal(AppResources.exportdatei_konnte_nicht_gespeichert_werden_ + " " + AppResources.keine_tse_daten, await failed);
         }
 
         [Fact]
