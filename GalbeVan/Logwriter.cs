@@ -25,12 +25,23 @@ namespace GalbeVan
 
         public static void WriteLog(string message, string source)
         {
+            WriteLine(GetLogFileName(), message, source);
+        }
+
+        /// <summary>Writes a TSE error into the debug TSE log, in the form of the app log.</summary>
+        public static void WriteDebugTSELog(string message, string source)
+        {
+            WriteLine(GetDebugTSELogFileName(), message, source);
+        }
+
+        private static void WriteLine(string fileName, string message, string source)
+        {
             string line = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + (string.IsNullOrEmpty(source) ? "" : " [" + source + "]") + " " + message + Environment.NewLine;
             lock (s_Lock)
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), GetLogFileName()), line);
+                    File.AppendAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), fileName), line);
                 }
                 catch (Exception)
                 {

@@ -21,7 +21,7 @@ namespace Wormapi.Example
             using WormStore store = WormStoreAndroidCompat.CreateWormStore(Android.App.Application.Context, new Java.IO.File(mountPoint));
             if (store.Info().InitializationState() != WormInitializationState.WormInitInitialized)
             {
-                store.Tse_setup(Encoding.ASCII.GetBytes("SwissbitSwissbit"), puk, adminPin, timeAdminPin, "Kasse1");
+                store.Tse_setup(Encoding.ASCII.GetBytes("GalbeVanTSESeed1"), puk, adminPin, timeAdminPin, "Kasse1");
             }
 
             store.User_login(WormUserId.WormUserTimeAdmin, timeAdminPin);

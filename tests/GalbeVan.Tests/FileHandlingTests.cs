@@ -41,7 +41,8 @@ namespace GalbeVan.Tests
         public async Task ExportLogAndDebugTSELog()
         {
             Logwriter.WriteLog("Export-Test");
-            File.WriteAllText(Local(Logwriter.GetDebugTSELogFileName()), "TSE");
+            File.Delete(Local(Logwriter.GetDebugTSELogFileName()));
+            TseEpsonTests.Open(false).Setup("123456", "12345", "54321", "Kasse1", out _);
             Host.PickerFolder = TestHost.NewFolder();
             var picked = ExpectPicker();
             var alert = TestHost.NextAlert();
@@ -61,7 +62,7 @@ namespace GalbeVan.Tests
             Assert.Equal(MainActivity.SelectFolderForDebugTSELogExport, code);
             Assert.StartsWith(AppResources.logs_erfolgreich_in_verzeichnis__x__gespeichert_.Substring(0, 10), await alert);
             folder = Directory.GetDirectories(Host.PickerFolder, "DebugTSE_*").Single();
-            Assert.Equal("TSE", File.ReadAllText(System.IO.Path.Combine(folder, Logwriter.GetDebugTSELogFileName())));
+            Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d \[ObjMng_TSE_Epson.ConvertError\] Tse Error Tse Already Initialized\r?\n$", File.ReadAllText(System.IO.Path.Combine(folder, Logwriter.GetDebugTSELogFileName())));
         }
 
         [Fact]
@@ -149,10 +150,10 @@ namespace GalbeVan.Tests
                 await write();
                 var (code, uri) = await picked;
                 Assert.Equal(expectedCode, code);
-                Assert.Equal(System.IO.Path.Combine(Host.PickerFolder, fileName), uri.LocalPath);
+                Assert.Equal(System.IO.Path.Combine(Host.PickerFolder, fileName), uri.Path);
                 Assert.Equal(AppResources.export_erfolgreich_abgeschlossen, await alert);
-                Assert.Equal(await json(), File.ReadAllText(uri.LocalPath));
-                Assert.Contains(content, File.ReadAllText(uri.LocalPath));
+                Assert.Equal(await json(), File.ReadAllText(uri.Path));
+                Assert.Contains(content, File.ReadAllText(uri.Path));
             }
         }
 

@@ -14,7 +14,7 @@ namespace GalbeVan.Tests
     public class TseBribelixTests
     {
         private const string Client = "Kasse1";
-        private static readonly byte[] Seed = Encoding.ASCII.GetBytes("SwissbitSwissbit");
+        private static readonly byte[] Seed = Encoding.ASCII.GetBytes("GalbeVanTSESeed1");
         private static readonly byte[] Puk = Encoding.ASCII.GetBytes("123456");
         private static readonly byte[] AdminPin = Encoding.ASCII.GetBytes("12345");
         private static readonly byte[] TimeAdminPin = Encoding.ASCII.GetBytes("54321");

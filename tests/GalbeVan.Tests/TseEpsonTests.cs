@@ -28,7 +28,7 @@ namespace GalbeVan.Tests
         }
 
         /// <summary>The TSE of a card folder (direct) or of a printer on 127.0.0.1, opened (and set up).</summary>
-        private static ITSE_Epson Open(bool printer, bool setUp = true)
+        internal static ITSE_Epson Open(bool printer, bool setUp = true)
         {
             var tse = DependencyService.Get<ITSE_Epson>();
             string mountPoint = TestHost.NewFolder();

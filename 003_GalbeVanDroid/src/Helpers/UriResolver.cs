@@ -6,7 +6,7 @@ namespace GalbeVan.Droid.Helpers
         /// <summary>The file-system path of a file URI, or null if the URI names no local file.</summary>
         public static string GetActualPathFromUri(Android.App.Activity activity, Android.Net.Uri uri)
         {
-            return uri?.LocalPath;
+            return uri?.Path;
         }
     }
 }

@@ -2283,6 +2283,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
         /// </summary>
         private TSEErrorEnum ConvertError(TSEError error)
             {
+            if (error != TSEError.TseErrorNoerror) Logwriter.WriteDebugTSELog(GetErrorDescription(error), "ObjMng_TSE_Epson.ConvertError");
             if (error == TSEError.TseErrorAuthenticationFailed)
                 {
                 return TSEErrorEnum.AuthenticationFailed;

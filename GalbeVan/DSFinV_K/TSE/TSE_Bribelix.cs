@@ -282,6 +282,7 @@ WORM_ERROR_NOERROR = 0,
         /// </summary>
         public static TSE_Base.TSEErrorEnum ConvertError(WormError error)
         {
+            if (error != WormError.Bribelix_ERROR_NO_ERROR) Logwriter.WriteDebugTSELog(GetErrorDescription(error), "TSE_Bribelix.ConvertError");
             switch (error)
             {
                 case WormError.Bribelix_ERROR_NO_ERROR:

@@ -101,6 +101,7 @@ namespace GalbeVan.DSFinV_K.TSE
         /// </summary>
         public static TSEErrorEnum ConvertError(EpsonTSEResultEnum result)
         {
+            if (result != EpsonTSEResultEnum.EXECUTION_OK) Logwriter.WriteDebugTSELog(result.ToString(), "TSE_Epson.ConvertError");
             switch (result)
             {
                 case EpsonTSEResultEnum.EXECUTION_OK:

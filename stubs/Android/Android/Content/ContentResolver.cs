@@ -7,7 +7,7 @@ namespace Android.Content
     {
         public Stream OpenInputStream(Android.Net.Uri uri)
         {
-            return new FileStream(uri.LocalPath, FileMode.Open, FileAccess.Read);
+            return new FileStream(uri.Path, FileMode.Open, FileAccess.Read);
         }
 
         public Stream OpenOutputStream(Android.Net.Uri uri)
@@ -18,7 +18,7 @@ namespace Android.Content
         /// <summary>Opens the file for writing; "w" and "wt" truncate, "wa" appends.</summary>
         public Stream OpenOutputStream(Android.Net.Uri uri, string mode)
         {
-            return new FileStream(uri.LocalPath, mode == "wa" ? FileMode.Append : FileMode.Create, FileAccess.Write);
+            return new FileStream(uri.Path, mode == "wa" ? FileMode.Append : FileMode.Create, FileAccess.Write);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace Android.Content
         /// <summary>Opens the file for reading ("r") or writing (other modes).</summary>
         public Android.OS.ParcelFileDescriptor OpenFileDescriptor(Android.Net.Uri uri, string mode)
         {
-            var stream = mode == "r" ? new FileStream(uri.LocalPath, FileMode.Open, FileAccess.Read) : new FileStream(uri.LocalPath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+            var stream = mode == "r" ? new FileStream(uri.Path, FileMode.Open, FileAccess.Read) : new FileStream(uri.Path, FileMode.OpenOrCreate, FileAccess.ReadWrite);
             return new Android.OS.ParcelFileDescriptor(new Java.IO.FileDescriptor(stream));
         }
     }

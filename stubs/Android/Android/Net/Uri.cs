@@ -19,8 +19,8 @@ namespace Android.Net
 
         public string Scheme => m_Text.Contains(':') ? m_Text.Substring(0, m_Text.IndexOf(':')) : null;
 
-        /// <summary>The local path of a file:// URI, else null.</summary>
-        public string LocalPath => System.Uri.TryCreate(m_Text, UriKind.Absolute, out var u) && u.IsFile ? u.LocalPath : null;
+        /// <summary>The decoded path of a file:// URI (a path on this machine), else null.</summary>
+        public string Path => System.Uri.TryCreate(m_Text, UriKind.Absolute, out var u) && u.IsFile ? u.LocalPath : null;
 
         /// <summary>Encodes the text for a URI: all but letters, digits and _-!.~'()* are escaped.</summary>
         public static string Encode(string s) => s == null ? null : System.Uri.EscapeDataString(s);

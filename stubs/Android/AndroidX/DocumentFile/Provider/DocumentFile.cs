@@ -17,7 +17,7 @@ namespace AndroidX.DocumentFile.Provider
         /// <summary>The folder or file that the URI names, or null if it names nothing on this machine.</summary>
         public static DocumentFile FromTreeUri(Android.Content.Context context, Android.Net.Uri treeUri)
         {
-            string path = treeUri?.LocalPath;
+            string path = treeUri?.Path;
             return path != null && (Directory.Exists(path) || File.Exists(path)) ? new DocumentFile(path) : null;
         }
 
