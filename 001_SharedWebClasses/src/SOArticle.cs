@@ -354,8 +354,10 @@ namespace SharedWebClasses
         public SOArticle Clone()
         {
             var clo = (SOArticle)this.MemberwiseClone();
-            // The MemberwiseClone copy also carries the original PropertyChanged subscribers and
-            // shares the Allergens list with the source article.
+            // The MemberwiseClone copy would carry the original PropertyChanged subscribers and
+            // share the Allergens list with the source article.
+            clo.PropertyChanged = null;
+            if (Allergens != null) clo.Allergens = new List<SOAllergen>(Allergens);
             clo.ArticleOptions = null;
             clo.ArticleOptions = new ObservableCollection<SOArticleOption>();
             clo.ArticleOptions.CollectionChanged += clo.ArticleOptions_CollectionChanged;

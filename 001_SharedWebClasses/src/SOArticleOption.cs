@@ -62,8 +62,8 @@ namespace SharedWebClasses
         }
 
         /// <summary>
-        /// The finalizer only unhooks detail handlers and clears the list; it runs on the GC
-        /// thread.
+        /// The finalizer only unhooks detail handlers and drops the list; it runs on the GC
+        /// thread, so it raises no collection or property change.
         /// </summary>
         ~SOArticleOption()
         {
@@ -73,9 +73,8 @@ namespace SharedWebClasses
                 {
                     curDetail.PropertyChanged -= Detail_PropertyChanged;
                 }
-                Details.Clear();
             }
-            Details = null;
+            m_Details = null;
         }
 
         /// <summary>
@@ -353,17 +352,22 @@ namespace SharedWebClasses
         }
         /// <summary>
         /// Detail clones get the clone as their Parent, and the clone subscribes to their changes.
+        /// The clone starts without the source's subscribers, and its SelectedDetail is its own clone
+        /// of the source's.
         /// </summary>
         public SOArticleOption Clone()
         {
             var clo = (SOArticleOption)this.MemberwiseClone();
+            clo.PropertyChanged = null;
             clo.Details = null;
             clo.Details = new ObservableCollection<SOArticleOptionDetail>();
             if (Details != null)
             {
                 foreach (var curDetail in Details)
                 {
-                    clo.Details.Add(curDetail.Clone());
+                    var detailClone = curDetail.Clone();
+                    if (curDetail == SelectedDetail) clo.m_SelectedDetail = detailClone;
+                    clo.Details.Add(detailClone);
                 }
             }
             clo.RefreshPropertyChangeEvents();

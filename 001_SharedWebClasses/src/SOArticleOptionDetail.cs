@@ -215,11 +215,12 @@ namespace SharedWebClasses
 
 
         /// <summary>
-        /// Shallow copy; it keeps Parent and any PropertyChanged subscribers of the source.
+        /// Shallow copy; it keeps Parent but none of the source's PropertyChanged subscribers.
         /// </summary>
         public SOArticleOptionDetail Clone()
         {
             var clo = (SOArticleOptionDetail)this.MemberwiseClone();
+            clo.PropertyChanged = null;
             return clo;
         }
     }

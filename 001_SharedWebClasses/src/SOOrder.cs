@@ -10,12 +10,13 @@ namespace SharedWebClasses
     public class SOOrder : System.ComponentModel.INotifyPropertyChanged
     {
         /// <summary>
-        /// Clearing Article here runs its setter, which unsubscribes from the article's
-        /// PropertyChanged and raises notifications from the finalizer.
+        /// Unsubscribes from the article's PropertyChanged; it runs on the GC thread, so it raises
+        /// no notifications.
         /// </summary>
         ~SOOrder()
         {
-            Article = null;
+            if( m_Article != null) m_Article.PropertyChanged -= M_Article_PropertyChanged;
+            m_Article = null;
         }
 
         public int ID { get; set; }
@@ -74,7 +75,7 @@ namespace SharedWebClasses
 
         /// <summary>
         /// Forwards the article's changes: a new article price changes this line's totals, a new
-        /// name changes only the display text.
+        /// name changes only the display texts.
         /// </summary>
         private void M_Article_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
@@ -87,6 +88,7 @@ namespace SharedWebClasses
             } else if( e.PropertyName == "ArticleName")
             {
                 OnPropertyChanged("ArticleNameWithSinglePrice");
+                OnPropertyChanged("HintForComment");
             }
         }
 

@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using SharedWebClasses;
 using Xunit;
@@ -113,6 +115,7 @@ namespace GalbeVan.Tests
         {
             var original = Article(Option(OptionType.CheckBox, 0, 1, 0.5m, 1m));
             original.ArticleOptions[0].Details[0].IsSelected = true;
+            var originalRaised = Raised(original.ArticleOptions[0]);
             var copy = original.Clone();
             var raised = Raised(copy);
             var details = copy.ArticleOptions[0].Details;
@@ -122,6 +125,7 @@ namespace GalbeVan.Tests
             Assert.Equal(6m, copy.TotalPrice);
             Assert.Equal(5.5m, original.TotalPrice);
             Assert.Contains("TotalPrice", raised);
+            Assert.Empty(originalRaised);
         }
 
         [Fact]
@@ -240,6 +244,24 @@ namespace GalbeVan.Tests
             article.ArticleID = 3;
             option.OptionIDType = SOArticleOption.OptionIDTypeEnum.Variant;
             Assert.Equal(new[] { "ArticleID", "OptionIDType" }, raised);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void DropOptionWithListeners(List<string> raised)
+        {
+            var option = Option(OptionType.CheckBox, 0, 0, 1m);
+            option.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+            option.Details.CollectionChanged += (s, e) => raised.Add("Details." + e.Action);
+        }
+
+        [Fact]
+        public void CollectedOptionRaisesNothing()
+        {
+            var raised = new List<string>();
+            DropOptionWithListeners(raised);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.Empty(raised);
         }
 
         [Fact]
