@@ -201,7 +201,7 @@ namespace GalbeVan.Droid
         // async void override, any exception after the first await cannot reach the caller, so the
         // surrounding catch is what keeps a failed export or a bad URI from ending the process.
         // That catch also swallows errors silently, so a branch that throws leaves its awaiting
-        // caller with no result and shows no dialog.
+        // caller with no result and shows no dialog; only a waiting image pick gets the error.
         protected override async void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent intent)
         {
             base.OnActivityResult(requestCode, resultCode, intent);
@@ -387,9 +387,8 @@ namespace GalbeVan.Droid
                 {
                     if (resultCode == Result.Ok)
                     {
-                        // An empty or null export string skips the write, yet the success alert
-                        // below still appears and the chosen file is left as the picker created
-                        // it.
+                        // An empty or null export string skips the write and tells that there is
+                        // no data; the chosen file is left as the picker created it.
                         var exportString = await ObjMngArticles.Instance.GetArticlesJSONExportString();
                         if(!string.IsNullOrEmpty(exportString))
                         {
@@ -405,7 +404,7 @@ namespace GalbeVan.Droid
                             }
 
                         }
-                        await UserDialogs.Instance.AlertAsync(AppResources.export_erfolgreich_abgeschlossen, null, AppResources.ok);
+                        await UserDialogs.Instance.AlertAsync(string.IsNullOrEmpty(exportString) ? AppResources.keine_daten : AppResources.export_erfolgreich_abgeschlossen, null, AppResources.ok);
                     }
                     else
                     {
@@ -429,7 +428,7 @@ namespace GalbeVan.Droid
                             }
 
                         }
-                        await UserDialogs.Instance.AlertAsync(AppResources.export_erfolgreich_abgeschlossen, null, AppResources.ok);
+                        await UserDialogs.Instance.AlertAsync(string.IsNullOrEmpty(exportString) ? AppResources.keine_daten : AppResources.export_erfolgreich_abgeschlossen, null, AppResources.ok);
                     }
                     else
                     {
@@ -453,7 +452,7 @@ namespace GalbeVan.Droid
                             }
 
                         }
-                        await UserDialogs.Instance.AlertAsync(AppResources.export_erfolgreich_abgeschlossen, null, AppResources.ok);
+                        await UserDialogs.Instance.AlertAsync(string.IsNullOrEmpty(exportString) ? AppResources.keine_daten : AppResources.export_erfolgreich_abgeschlossen, null, AppResources.ok);
                     }
                     else
                     {
@@ -535,8 +534,10 @@ namespace GalbeVan.Droid
                     HandleSumUpPaymentFinished(intent);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                if (requestCode == PickImageId)
+                    PickImageTaskCompletionSource?.TrySetException(ex);
             }
             
         }

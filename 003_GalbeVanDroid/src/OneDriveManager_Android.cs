@@ -550,7 +550,7 @@ namespace GalbeVan.Droid
         {
             try
             {
-                MD5 md5 = MD5.Create();
+                using MD5 md5 = MD5.Create();
 
                 using (FileStream file = System.IO.File.Open(filePath, FileMode.Open))
                 {
@@ -639,10 +639,10 @@ namespace GalbeVan.Droid
                 {
                     if (systemDBStream != null)
                     {
-                        // Reads the whole file in one call sized by the stream length, so the
-                        // stream must report its length.
+                        // Reads the whole file into a buffer sized by the stream length, so the
+                        // stream must report its length; a network stream may need several reads.
                         byte[] systemDBContent = new byte[systemDBStream.Length];
-                        await systemDBStream.ReadAsync(systemDBContent, 0, systemDBContent.Length);
+                        await systemDBStream.ReadExactlyAsync(systemDBContent, 0, systemDBContent.Length);
 
                         await FileHandling_Android.WriteFile(systemDBContent, downloadedSystemDBFilePath);
 
@@ -660,7 +660,7 @@ namespace GalbeVan.Droid
                     if (systemDBStream != null)
                     {
                         byte[] journalDBContent = new byte[systemDBStream.Length];
-                        await systemDBStream.ReadAsync(journalDBContent, 0, journalDBContent.Length);
+                        await systemDBStream.ReadExactlyAsync(journalDBContent, 0, journalDBContent.Length);
 
                         await FileHandling_Android.WriteFile(journalDBContent, downloadedJournalDBPath);
 
@@ -678,7 +678,7 @@ namespace GalbeVan.Droid
                     if (systemDBStream != null)
                     {
                         byte[] masterDataDBContent = new byte[systemDBStream.Length];
-                        await systemDBStream.ReadAsync(masterDataDBContent, 0, masterDataDBContent.Length);
+                        await systemDBStream.ReadExactlyAsync(masterDataDBContent, 0, masterDataDBContent.Length);
 
                         await FileHandling_Android.WriteFile(masterDataDBContent, downloadedMasterDataDBPath);
 
@@ -699,7 +699,7 @@ namespace GalbeVan.Droid
                     }
 
                     byte[] md5FileContent = new byte[systemDBStream.Length];
-                    await systemDBStream.ReadAsync(md5FileContent, 0, md5FileContent.Length);
+                    await systemDBStream.ReadExactlyAsync(md5FileContent, 0, md5FileContent.Length);
 
                     await FileHandling_Android.WriteFile(md5FileContent, downloadedMD5FilePath);
                 }

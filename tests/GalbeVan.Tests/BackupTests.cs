@@ -76,6 +76,14 @@ namespace GalbeVan.Tests
             Assert.Empty(Directory.GetFiles(TestHost.LocalFolder, "*_RESTORE"));
             Reopen();
             Assert.Equal(new[] { "Alt" }, ArticleNames(CurrentDataStore.DataStore.SystemDB));
+
+            // A restore file that cannot be copied over its database stays for the next start.
+            Directory.CreateDirectory(Local("Gesperrt.db3"));
+            File.WriteAllText(Local("Gesperrt.db3_RESTORE"), "Sicherung");
+            Assert.False(await fileHandling.CheckForRestoredDBs("Gesperrt.db3", "Fehlt1.db3", "Fehlt2.db3", "Fehlt3.db3"));
+            Assert.True(File.Exists(Local("Gesperrt.db3_RESTORE")));
+            File.Delete(Local("Gesperrt.db3_RESTORE"));
+            Directory.Delete(Local("Gesperrt.db3"));
         }
 
         [Fact]

@@ -85,6 +85,7 @@ namespace GalbeVan.Tests
                 foreach (var (save, name) in new (Func<Task<(bool?, string, string)>>, string)[] { (() => m_FileHandling.SaveImage("Bild", png), "Bild.png"), (() => m_FileHandling.SavePDF("Beleg", png), "Beleg.pdf") })
                 {
                     Host.PickerFolder = TestHost.NewFolder();
+                    File.WriteAllBytes(System.IO.Path.Combine(Host.PickerFolder, name), new byte[png.Length + 100]);
                     var picked = ExpectPicker();
                     var alert = TestHost.NextAlert();
                     Assert.Equal((null, null, null), await save());
@@ -114,6 +115,12 @@ namespace GalbeVan.Tests
             var decoded = BitmapFactory.DecodeByteArray(Convert.FromBase64String(data.Base64ImageStringColor), 0, Convert.FromBase64String(data.Base64ImageStringColor).Length);
             Assert.Equal(100, decoded.Width);
             Assert.NotEmpty(data.ESCPOSImagePrintString);
+
+            Host.PickerFile = System.IO.Path.Combine(TestHost.NewFolder(), "fehlt.png");
+            picked = ExpectPicker();
+            image = m_FileHandling.GetImageDataAsync(100);
+            await picked;
+            await Assert.ThrowsAsync<FileNotFoundException>(() => image.WaitAsync(TimeSpan.FromSeconds(10)));
         }
 
         [Fact]

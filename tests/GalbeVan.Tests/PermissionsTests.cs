@@ -38,9 +38,15 @@ namespace GalbeVan.Tests
                 var permissions = DependencyService.Get<IPermissions>();
                 Assert.False(await permissions.CheckPermissionWithWait(Globals.PermissionEnum.BLUETOOTH, "Bluetooth"));
                 Assert.Contains("permission android.permission.BLUETOOTH_CONNECT: denied", Host.Shown);
+
+                // Below API 31 Bluetooth needs no runtime permission.
+                Android.OS.Build.VERSION.SdkInt = Android.OS.BuildVersionCodes.R;
+                Assert.True(await permissions.CheckPermission(Constants.REQUEST_CODE_SCAN_CUSTOMERCARD, Globals.PermissionEnum.BLUETOOTH, "Bluetooth"));
+                Assert.True(await permissions.CheckPermissionWithWait(Globals.PermissionEnum.BLUETOOTH, "Bluetooth"));
             }
             finally
             {
+                Android.OS.Build.VERSION.SdkInt = Android.OS.BuildVersionCodes.Tiramisu;
                 Host.PermissionAnswer = permission => true;
                 Host.Stop(activity);
             }

@@ -182,6 +182,7 @@ namespace GalbeVan.Tests
 
             await Get<IPrinting>().PrintOnSystemPrinter(data, 10, 20, 30);
 
+            await TestHost.WaitFor(() => File.Exists(Path.Combine(Host.PrintFolder, "Bon 17.html")));
             string html = File.ReadAllText(Path.Combine(Host.PrintFolder, "Bon 17.html"));
             Assert.Contains("margin: 20px 30px 0px 10px", html);
             Assert.Contains("text-align: right; font-weight: bold; white-space: pre-wrap;\">Summe &lt;12,50&gt;</div>", html);

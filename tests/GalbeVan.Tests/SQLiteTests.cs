@@ -26,7 +26,7 @@ namespace GalbeVan.Tests
             var journal = sqlite.GetConnection("OldJournal.db3", true, DBTypeEnum.Journal);
             Assert.False(journal.StoreDateTimeAsTicks);
             Assert.Equal(new DateTime(2024, 3, 5), journal.Table<DBJournalVariables>().First().CreateDateUTC);
-            Assert.Equal("off", journal.ExecuteScalar<string>("PRAGMA journal_mode;"));
+            Assert.Equal("delete", journal.ExecuteScalar<string>("PRAGMA journal_mode;"));
             journal.Close();
 
             var main = sqlite.GetConnection("NewSystem.db3", false, DBTypeEnum.Main);

@@ -294,7 +294,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
             // CheckAutoBackup runs in the background; the continuation on the awaiter then checks
             // whether a OneDrive backup should follow. The returned bool is not observed.
-            Task.Run(() => { CheckAutoBackup(); }).GetAwaiter().OnCompleted(OnCheckAutoBackupCompleted);
+            Task.Run(() => CheckAutoBackup()).GetAwaiter().OnCompleted(OnCheckAutoBackupCompleted);
         }
 
         //
@@ -821,7 +821,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 File.Copy(journalSourcePath, journalTargetPath, true);
 
                 // Verbindung aufbauen
-                SQLiteConnection jdb = new SQLiteConnection(journalTargetPath, true);
+                using SQLiteConnection jdb = new SQLiteConnection(journalTargetPath, true);
 
                 // DEPExport aus kopierter Datenbank erstellen
                 string depString = await GalbeVan.DEPExport.DEPExport_GalbeVan.CreateDEPExportString(DateTime.MinValue, DateTime.MinValue, jdb);
@@ -839,6 +839,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             catch(Exception e)
             {
                 string s = e.Message;
+                Logwriter.WriteLog(e.Message, "Backup_Android.CreateQuarterlyDEPBackup");
                 return false;
             }
         }
@@ -1126,7 +1127,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                             // name is dropped, so every file lands flat in the temp folder.
                             if (!string.IsNullOrEmpty(file))
                             {
-                                using (FileStream streamWriter = new FileStream(Path.Combine(tmpDirInfo.FullName, file), FileMode.OpenOrCreate))
+                                using (FileStream streamWriter = new FileStream(Path.Combine(tmpDirInfo.FullName, file), FileMode.Create))
                                 {
                                     int size = 2048;
                                     byte[] data = new byte[2048];

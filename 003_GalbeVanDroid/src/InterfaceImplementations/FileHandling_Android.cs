@@ -43,8 +43,10 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 if (bSystemDBFileExists)
                 {
                     // CopyFile does its work before returning its task, so the delete below runs
-                    // after the copy has finished.
-                    CopyFile(Path.Combine(GetLocalFolderPath(), systemDBFileName + "_RESTORE"), Path.Combine(GetLocalFolderPath(), systemDBFileName), true);
+                    // after the copy has finished. A failed copy keeps its restore file and stops
+                    // here, so that the restore is tried again at the next start.
+                    if (!CopyFile(Path.Combine(GetLocalFolderPath(), systemDBFileName + "_RESTORE"), Path.Combine(GetLocalFolderPath(), systemDBFileName), true).Result)
+                        return Task.FromResult(bFilesRestored);
 
                     File.Delete(Path.Combine(GetLocalFolderPath(), systemDBFileName + "_RESTORE"));
                     bFilesRestored = true;
@@ -52,7 +54,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
                 if (bJournalDBFileExists)
                 {
-                    CopyFile(Path.Combine(GetLocalFolderPath(), journalDBFileName + "_RESTORE"), Path.Combine(GetLocalFolderPath(), journalDBFileName), true);
+                    if (!CopyFile(Path.Combine(GetLocalFolderPath(), journalDBFileName + "_RESTORE"), Path.Combine(GetLocalFolderPath(), journalDBFileName), true).Result)
+                        return Task.FromResult(bFilesRestored);
 
                     File.Delete(Path.Combine(GetLocalFolderPath(), journalDBFileName + "_RESTORE"));
                     bFilesRestored = true;
@@ -60,7 +63,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
                 if (bMasterdataAndProtocolDBFileExists)
                 {
-                    CopyFile(Path.Combine(GetLocalFolderPath(), masterdataProtocolDBFileName + "_RESTORE"), Path.Combine(GetLocalFolderPath(), masterdataProtocolDBFileName), true);
+                    if (!CopyFile(Path.Combine(GetLocalFolderPath(), masterdataProtocolDBFileName + "_RESTORE"), Path.Combine(GetLocalFolderPath(), masterdataProtocolDBFileName), true).Result)
+                        return Task.FromResult(bFilesRestored);
 
                     File.Delete(Path.Combine(GetLocalFolderPath(), masterdataProtocolDBFileName + "_RESTORE"));
                     bFilesRestored = true;
@@ -68,7 +72,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
                 if (bLocalSettingsDBFileExists)
                 {
-                    CopyFile(Path.Combine(GetLocalFolderPath(), localSettingsDBFileName + "_RESTORE"), Path.Combine(GetLocalFolderPath(), localSettingsDBFileName), true);
+                    if (!CopyFile(Path.Combine(GetLocalFolderPath(), localSettingsDBFileName + "_RESTORE"), Path.Combine(GetLocalFolderPath(), localSettingsDBFileName), true).Result)
+                        return Task.FromResult(bFilesRestored);
 
                     File.Delete(Path.Combine(GetLocalFolderPath(), localSettingsDBFileName + "_RESTORE"));
                     bFilesRestored = true;
@@ -224,8 +229,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
         /// <summary>
         /// folderpath must be a tree URI granted through the document picker. An existing document
-        /// with the same name is reused and opened in "w" mode. Otherwise a new document is created
-        /// with the given MIME type.
+        /// with the same name is reused and opened in "wt" mode, which truncates it. Otherwise a new
+        /// document is created with the given MIME type.
         /// </summary>
         public (bool success, string reason) WriteFile(Uri folderpath, string fileName, string text, string fileMIMEType)
         {
@@ -239,7 +244,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                     pickedDir = folder.CreateFile(fileMIMEType, fileName);
                 }
 
-                using (Stream sourceStream = CrossCurrentActivity.Current.AppContext.ContentResolver.OpenOutputStream(pickedDir?.Uri, "w"))
+                using (Stream sourceStream = CrossCurrentActivity.Current.AppContext.ContentResolver.OpenOutputStream(pickedDir?.Uri, "wt"))
                 {
                     using (StreamWriter fileWriter = new StreamWriter(sourceStream))
                     {
@@ -271,7 +276,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                     pickedDir = folder.CreateFile(fileMIMEType, fileName);
                 }
 
-                using (Stream sourceStream = CrossCurrentActivity.Current.AppContext.ContentResolver.OpenOutputStream(pickedDir?.Uri, "w"))
+                using (Stream sourceStream = CrossCurrentActivity.Current.AppContext.ContentResolver.OpenOutputStream(pickedDir?.Uri, "wt"))
                 {
                     sourceStream.Write(data, 0, data.Length);
                     sourceStream.Flush();
@@ -724,6 +729,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             catch (Exception ex)
             {
                 string strExMessage = ex.Message;
+                Logwriter.WriteLog(strExMessage, "FileHandling_Android.GetDEPBackupFolderNames");
                 return Task.FromResult<List<string>>(null);
             }
         }

@@ -81,6 +81,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
                     if (displays != null && displays.Length > 0)
                     {
+                        // A presentation shown by an earlier call is dismissed before it is replaced.
+                        shownDisplay?.Dismiss();
                         SecondaryDisplay SecondDisplay = new SecondaryDisplay(CrossCurrentActivity.Current.AppContext, displays[0]);
                         SecondDisplay.Show();
                         shownDisplay = SecondDisplay;

@@ -112,7 +112,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
             // A separate store is opened here so that m_TSEStore and the connection type stay
             // untouched. This lets the serial be read before any Initialize.
-            TSEStore dummyTSEStore;
+            TSEStore dummyTSEStore = null;
             try
                 {
                 if (String.IsNullOrEmpty(mountPoint))
@@ -157,6 +157,11 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 {
                 error = ex.Message;
                 return null;
+                }
+            finally
+                {
+                // A store left open by a failed read is closed too.
+                dummyTSEStore?.Close();
                 }
             }
 

@@ -29,6 +29,14 @@ namespace GalbeVan.Droid.InterfaceImplementations
             GalbeVan.Globals.PermissionEnum permissionToCheck,
             string explanationMessage)
         {
+            // Bluetooth connect and scan are runtime permissions only from API 31 on, as in the
+            // wait variant below.
+            if ((permissionToCheck == GalbeVan.Globals.PermissionEnum.BLUETOOTH) &&
+                ((int)Build.VERSION.SdkInt < 31))
+            {
+                return true;
+            }
+
             string[] permissionStrings = GetPermissionString(permissionToCheck);
 
                 if ((permissionStrings == null) || (permissionStrings.Length == 0))

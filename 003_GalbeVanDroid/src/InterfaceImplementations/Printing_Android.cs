@@ -221,6 +221,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
             await s_PrintingSemaphore.WaitAsync();
 
             int stage = 0;
+            UsbReciever receiver = null;
+            UsbDeviceConnection usbConnection = null;
 
             try
             {
@@ -245,9 +247,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
                     return false;
                 }
 
-                // A new receiver is registered on every call and never unregistered in this
-                // method.
-                UsbReciever receiver = new UsbReciever(); //receiver for the usb interface
+                // The receiver is registered for this call and unregistered when it ends.
+                receiver = new UsbReciever(); //receiver for the usb interface
 
                 string USB_PERMISSION_ACTION =
                     CrossCurrentActivity.Current
@@ -285,7 +286,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                     }
                 }
 
-                UsbDeviceConnection usbConnection = usbManager.OpenDevice(usbDevice);
+                usbConnection = usbManager.OpenDevice(usbDevice);
 
                 if (usbDevice.InterfaceCount <= 0)
                 {
@@ -293,7 +294,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 }
 
                 // Only the first interface is used, and the whole buffer is sent to every one of
-                // its endpoints with a 5 s timeout each; the transfer results are not checked.
+                // its OUT endpoints with a 5 s timeout each; a failed transfer fails the print.
                 using (UsbInterface usbInterface = usbDevice.GetInterface(0))
                 {
                     usbConnection.ClaimInterface(usbInterface, true);
@@ -304,7 +305,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
                     {
                         using (UsbEndpoint endpoint = usbInterface.GetEndpoint(i))
                         {
-                            usbConnection.BulkTransfer(endpoint, data, data.Length, 5000);
+                            if (endpoint.Direction == UsbAddressing.Out && usbConnection.BulkTransfer(endpoint, data, data.Length, 5000) < 0)
+                                return false;
                         }
                     }
 
@@ -320,6 +322,10 @@ namespace GalbeVan.Droid.InterfaceImplementations
             }
             finally
             {
+                // Closing the connection also releases the claimed interface.
+                usbConnection?.Close();
+                if (receiver != null)
+                    CrossCurrentActivity.Current.Activity.BaseContext.UnregisterReceiver(receiver);
                 s_PrintingSemaphore.Release();
             }
         }
@@ -477,7 +483,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
             }
 
             /// <summary>
-            /// Any failure is silently swallowed, and nothing is printed.
+            /// The page is printed once the web view has loaded it. A failure is logged, and
+            /// nothing is printed.
             /// </summary>
             public void Print()
             {
@@ -485,14 +492,34 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 {
                     Activity activity = CrossCurrentActivity.Current.Activity;
                     WebView webView = new WebView(activity);
-                    webView.LoadDataWithBaseURL(null, HTML.HTML, "text/HTML", "UTF-8", null);
-
                     PrintManager printManager = (PrintManager)activity.GetSystemService(Android.Content.Context.PrintService);
-                    printManager.Print(HTML.DocumentName, webView.CreatePrintDocumentAdapter(HTML.DocumentName), null);
+                    webView.SetWebViewClient(new PrintWebViewClient(() => printManager.Print(HTML.DocumentName, webView.CreatePrintDocumentAdapter(HTML.DocumentName), null)));
+
+                    webView.LoadDataWithBaseURL(null, HTML.HTML, "text/HTML", "UTF-8", null);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Logwriter.WriteLog(ex.Message, "Printing_Android.PrintRequest.Print");
                 }
+            }
+        }
+
+        /// <summary>
+        /// Runs the print once the web view has finished loading the page; before that, the print
+        /// adapter would print a blank page.
+        /// </summary>
+        private class PrintWebViewClient : WebViewClient
+        {
+            private readonly Action m_PrintAction;
+
+            public PrintWebViewClient(Action printAction)
+            {
+                m_PrintAction = printAction;
+            }
+
+            public override void OnPageFinished(WebView view, string url)
+            {
+                m_PrintAction();
             }
         }
         #endregion =================== PrintRequest Klasse =======================

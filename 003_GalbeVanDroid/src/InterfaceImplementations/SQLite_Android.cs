@@ -168,7 +168,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             {
                 if (disableWAL)
                 {
-                    conn.ExecuteScalar<string>("PRAGMA journal_mode=OFF;");
+                    conn.ExecuteScalar<string>("PRAGMA journal_mode=DELETE;");
                 }
             }
             catch (Exception exc)

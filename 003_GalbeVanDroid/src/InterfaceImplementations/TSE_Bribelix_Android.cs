@@ -173,8 +173,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 error = null;
 
                 byte[] serial = store.Info().TseSerialNumber();
-                // The store is closed on the success path only. If Info() or TseSerialNumber()
-                // throws, the catches return without closing it.
+                // The store is closed once the serial has been read; if Info() or
+                // TseSerialNumber() throws, the finally below closes it.
                 store.Close();
                 // Nulling the local after Close keeps a closed store from being reused if more
                 // steps are added below.
@@ -198,6 +198,10 @@ namespace GalbeVan.Droid.InterfaceImplementations
             {
                 error = ex.Message;
                 return null;
+            }
+            finally
+            {
+                store?.Close();
             }
         }
 

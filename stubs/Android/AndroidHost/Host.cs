@@ -118,5 +118,11 @@ namespace Android.App
             lock (Receivers)
                 Receivers.Add((receiver, filter.Actions));
         }
+
+        internal static void UnregisterReceiver(BroadcastReceiver receiver)
+        {
+            lock (Receivers)
+                Receivers.RemoveAll(r => r.Receiver == receiver);
+        }
     }
 }

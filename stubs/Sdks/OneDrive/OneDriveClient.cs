@@ -128,8 +128,22 @@ namespace Microsoft.OneDrive.Sdk
             {
                 throw new ServiceException("itemNotFound: " + m_Path);
             }
-            return Task.FromResult<Stream>(new MemoryStream(System.IO.File.ReadAllBytes(path)));
+            return Task.FromResult<Stream>(new DownloadStream(System.IO.File.ReadAllBytes(path)));
         }
+    }
+
+    /// <summary>A download's content: as over the network, one read gives at most one packet.</summary>
+    internal sealed class DownloadStream : MemoryStream
+    {
+        private const int PacketSize = 4096;
+
+        public DownloadStream(byte[] data) : base(data, false)
+        {
+        }
+
+        public override int Read(byte[] buffer, int offset, int count) => base.Read(buffer, offset, System.Math.Min(count, PacketSize));
+
+        public override int Read(System.Span<byte> buffer) => base.Read(buffer.Slice(0, System.Math.Min(buffer.Length, PacketSize)));
     }
 
     public class ItemChildrenCollectionRequestBuilder

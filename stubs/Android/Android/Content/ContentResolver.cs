@@ -15,10 +15,13 @@ namespace Android.Content
             return OpenOutputStream(uri, "w");
         }
 
-        /// <summary>Opens the file for writing; "w" and "wt" truncate, "wa" appends.</summary>
+        /// <summary>
+        /// Opens the file for writing: "wt" truncates, "wa" appends, and "w" writes from the start
+        /// without truncating, as a document provider may do.
+        /// </summary>
         public Stream OpenOutputStream(Android.Net.Uri uri, string mode)
         {
-            return new FileStream(uri.Path, mode == "wa" ? FileMode.Append : FileMode.Create, FileAccess.Write);
+            return new FileStream(uri.Path, mode == "wa" ? FileMode.Append : mode == "w" ? FileMode.OpenOrCreate : FileMode.Create, FileAccess.Write);
         }
 
         /// <summary>

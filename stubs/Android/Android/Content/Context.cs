@@ -35,6 +35,11 @@ namespace Android.Content
             return null;
         }
 
+        public virtual void UnregisterReceiver(BroadcastReceiver receiver)
+        {
+            Android.App.Host.UnregisterReceiver(receiver);
+        }
+
         /// <summary>Binds to the service of the intent's component, if this machine has it; the connection hears of it after the caller returns.</summary>
         public virtual bool BindService(Intent service, IServiceConnection conn, Bind flags)
         {

@@ -3,5 +3,6 @@ namespace Android.Hardware.Usb
 {
     public partial class UsbEndpoint : Java.Lang.Object
     {
+        public UsbAddressing Direction { get; }
     }
 }
