@@ -142,8 +142,6 @@ namespace Microsoft.OneDrive.Sdk
         }
 
         public override int Read(byte[] buffer, int offset, int count) => base.Read(buffer, offset, System.Math.Min(count, PacketSize));
-
-        public override int Read(System.Span<byte> buffer) => base.Read(buffer.Slice(0, System.Math.Min(buffer.Length, PacketSize)));
     }
 
     public class ItemChildrenCollectionRequestBuilder
