@@ -85,7 +85,8 @@ namespace GalbeVan.Tests
                 foreach (var (save, name) in new (Func<Task<(bool?, string, string)>>, string)[] { (() => m_FileHandling.SaveImage("Bild", png), "Bild.png"), (() => m_FileHandling.SavePDF("Beleg", png), "Beleg.pdf") })
                 {
                     Host.PickerFolder = TestHost.NewFolder();
-                    File.WriteAllBytes(System.IO.Path.Combine(Host.PickerFolder, name), new byte[png.Length + 100]);
+                    if (name == "Bild.png")
+                        File.WriteAllBytes(System.IO.Path.Combine(Host.PickerFolder, name), new byte[png.Length + 100]);
                     var picked = ExpectPicker();
                     var alert = TestHost.NextAlert();
                     Assert.Equal((null, null, null), await save());
@@ -93,6 +94,7 @@ namespace GalbeVan.Tests
                     Assert.Equal(MainActivity.SelectFolderForImage, code);
                     Assert.Equal(AppResources.die_datei_wurden_im_verzeichnis_x_gespeichert.Replace("[x]", System.IO.Path.GetFileName(Host.PickerFolder)), await alert);
                     Assert.Equal(png, File.ReadAllBytes(System.IO.Path.Combine(Host.PickerFolder, name)));
+                    Assert.Single(Directory.GetFiles(Host.PickerFolder));
                 }
             }
             finally

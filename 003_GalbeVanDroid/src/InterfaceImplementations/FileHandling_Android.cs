@@ -1126,7 +1126,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             var fileHandling = new FileHandling_Android();
             // The result carries the folder's display name in the path position, not a full file
             // path.
-            var (success, reason) = fileHandling.WriteFile(folder.Uri, data.FileName, data.Data, "image/png");
+            var (success, reason) = fileHandling.WriteFile(folder.Uri, data.FileName, data.Data, data.FileName.EndsWith(".pdf") ? "application/pdf" : "image/png");
             return (success, folder.Name, reason);
         }
 

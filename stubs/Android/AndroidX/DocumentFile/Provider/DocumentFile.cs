@@ -41,10 +41,13 @@ namespace AndroidX.DocumentFile.Provider
 
         /// <summary>
         /// A new empty file; like the system's provider, characters not allowed in file names become
-        /// '_' and a taken name gets " (n)" added.
+        /// '_', a name whose extension is not that of a known MIME type gets the type's extension
+        /// added, and a taken name gets " (n)" added.
         /// </summary>
         public DocumentFile CreateFile(string mimeType, string displayName)
         {
+            if (s_Extensions.TryGetValue(mimeType, out string extension) && !displayName.EndsWith(extension, System.StringComparison.OrdinalIgnoreCase))
+                displayName += extension;
             string path = FreePath(displayName);
             File.WriteAllBytes(path, new byte[0]);
             return new DocumentFile(path);
@@ -56,6 +59,11 @@ namespace AndroidX.DocumentFile.Provider
             Directory.CreateDirectory(path);
             return new DocumentFile(path);
         }
+
+        private static readonly System.Collections.Generic.Dictionary<string, string> s_Extensions = new System.Collections.Generic.Dictionary<string, string>
+        {
+            { "image/png", ".png" }, { "application/pdf", ".pdf" }, { "text/csv", ".csv" }, { "text/xml", ".xml" }, { "application/json", ".json" }
+        };
 
         private string FreePath(string displayName)
         {
