@@ -62,7 +62,7 @@ namespace AndroidX.DocumentFile.Provider
 
         private static readonly System.Collections.Generic.Dictionary<string, string> s_Extensions = new System.Collections.Generic.Dictionary<string, string>
         {
-            { "image/png", ".png" }, { "application/pdf", ".pdf" }, { "text/csv", ".csv" }, { "text/xml", ".xml" }, { "application/json", ".json" }
+            { "image/png", ".png" }, { "application/pdf", ".pdf" }
         };
 
         private string FreePath(string displayName)
