@@ -392,13 +392,13 @@ namespace SharedWebClasses
         {
             if (ArticleOptions != null)
             {
-                foreach (SOArticleOption curOpteion in ArticleOptions)
+                foreach (SOArticleOption curOption in ArticleOptions)
                 {
                     // Removing before adding keeps repeated calls from attaching the handler
                     // twice.
-                    curOpteion.PropertyChanged -= Option_PropertyChanged;
-                    curOpteion.PropertyChanged += Option_PropertyChanged;
-                    curOpteion.RefreshPropertyChangeEvents();
+                    curOption.PropertyChanged -= Option_PropertyChanged;
+                    curOption.PropertyChanged += Option_PropertyChanged;
+                    curOption.RefreshPropertyChangeEvents();
                 }
             }
         }

@@ -121,7 +121,7 @@ namespace SharedWebClasses
         #region personal data attributes
         public SOPersonalData PersonalData { get; set; }
         public SODeliveryAddress Address { get; set; }
-        #endregion peronal data attributes
+        #endregion personal data attributes
 
         public List<TinyOrder> Orders { get; set; }
 
