@@ -8,7 +8,7 @@ namespace GalbeVan.Helpers
         public const int REQUEST_CODE_EXPORT_RECEIPTS_WRITE_EXTSTORAGE_PERMISSION = 5002;
         public const int REQUEST_CODE_EXPORT_LOGS_WRITE_EXTSTORAGE_PERMISSION = 5003;
         public const int REQUEST_CODE_CREATE_QRCODE_SAVE_EXTSTORAGE_PERMISSION = 5004;
-        // Permissions_Android.CheckPermissionWithWait requests with 5005 and waits for this answer.
+        // Permissions_Android.CheckPermissionWithWait requests with this code and waits for this answer.
         public const int REQUEST_PERMISSION_CODE_DELETE_PHOTO = 5005;
         public const int REQUEST_CODE_CREATE_QRCODE_SAVE_EXTSTORAGE_PERMISSION_TABLE_EDIT = 5006;
         public const int REQUEST_CODE_SCAN_CUSTOMERCARD = 5007;

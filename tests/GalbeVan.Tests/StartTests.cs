@@ -81,7 +81,7 @@ namespace GalbeVan.Tests
             KeyboardEventsHelper.Instance.KeyReceived += onKey;
             KeyboardEventsHelper.Instance.EnterPressed += onEnter;
             Host.Type("Ab1\n");
-            Host.PressKey((Keycode)160);
+            Host.PressKey(Keycode.NumpadEnter);
             WaiterkeyInputHandler.Instance.WaiterkeyReceived -= onWaiterKey;
             KeyboardEventsHelper.Instance.KeyReceived -= onKey;
             KeyboardEventsHelper.Instance.EnterPressed -= onEnter;

@@ -995,7 +995,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             // From API 29 on, the file is added through MediaStore with a RelativePath under DCIM,
             // which needs no storage permission. This matches
             // IsPermissionRequestForPictureFolderNecessary returning false for these versions.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Q)
             {
                 try
                 {
@@ -1050,7 +1050,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
             // Same MediaStore flow as SaveImage, but into the files collection, which takes PDFs
             // under Documents.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Q)
             {
                 try
                 {
@@ -1136,7 +1136,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
         /// </summary>
         public bool IsPermissionRequestForPictureFolderNecessary()
         {
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Q)
             {
                 return false;
             }

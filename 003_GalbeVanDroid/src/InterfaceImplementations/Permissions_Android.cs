@@ -32,7 +32,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             // Bluetooth connect and scan are runtime permissions only from API 31 on, as in the
             // wait variant below.
             if ((permissionToCheck == GalbeVan.Globals.PermissionEnum.BLUETOOTH) &&
-                ((int)Build.VERSION.SdkInt < 31))
+                (Build.VERSION.SdkInt < BuildVersionCodes.S))
             {
                 return true;
             }
@@ -107,7 +107,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             // Bluetooth connect and scan are runtime permissions only from API 31 on; older
             // versions grant Bluetooth at install time, so no request is made.
             if ((permissionToCheck == GalbeVan.Globals.PermissionEnum.BLUETOOTH) &&
-                ((int)Build.VERSION.SdkInt < 31))
+                (Build.VERSION.SdkInt < BuildVersionCodes.S))
             {
                 return true;
             }
@@ -170,7 +170,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 AndroidX.Core.App.ActivityCompat.RequestPermissions(
                     CrossCurrentActivity.Current.Activity,
                     nonGrantedPermissions.ToArray(),
-                    5005);
+                    GalbeVan.Helpers.Constants.REQUEST_PERMISSION_CODE_DELETE_PHOTO);
 
                 // Awaiting the task already returns its value; reading Result afterwards does not
                 // block.
