@@ -161,7 +161,7 @@ namespace GalbeVan.Droid
             {
                 int threshold = 127;
                 int index = 0;
-                double scaleAmount = (double)dotsPerLine / (double)bitmap.Width;
+                double scaleAmount = (double)dotsPerLine / bitmap.Width;
 
                 // Both dimensions use the same factor so the aspect ratio stays the same. For a
                 // 384-dot line and an 800x600 image the factor is 0.48, giving 384x288. Images
@@ -171,7 +171,7 @@ namespace GalbeVan.Droid
 
                 // Dots are stored row by row, so the pixel (x, y) sits at index y * width + x. The
                 // encoder relies on this layout.
-                BitArray dimensions = new BitArray(scaledWidth * scaledHeight);
+                BitArray dots = new BitArray(scaledWidth * scaledHeight);
 
                 for (int y = 0; y < scaledHeight; y++)
                 {
@@ -192,7 +192,7 @@ namespace GalbeVan.Droid
                         // dot. Alpha is ignored, so fully transparent black pixels print as black.
                         int luminance = (int)(red * 0.3 + green * 0.59 + blue * 0.11);
 
-                        dimensions[index] = (luminance < threshold);
+                        dots[index] = (luminance < threshold);
 
                         index++;
                     }
@@ -200,7 +200,7 @@ namespace GalbeVan.Droid
 
                 BitmapData data = new BitmapData()
                 {
-                    Dots = dimensions,
+                    Dots = dots,
                     Height = scaledHeight,
                     Width = scaledWidth
                 };

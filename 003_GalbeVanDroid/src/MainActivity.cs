@@ -87,8 +87,6 @@ namespace GalbeVan.Droid
             Xamarin.Forms.Forms.SetFlags("FastRenderers_Experimental");
             Xamarin.Forms.Forms.Init(this, bundle);
             Xamarin.Essentials.Platform.Init(this, bundle);
-            var o = Xamarin.Essentials.Platform.AppContext;
-            var o1 = Xamarin.Essentials.Platform.CurrentActivity;
             FFImageLoading.Forms.Platform.CachedImageRenderer.Init(false);
             CarouselView.FormsPlugin.Android.CarouselViewRenderer.Init();
             Syncfusion.XForms.Android.PopupLayout.SfPopupLayoutRenderer.Init();
@@ -143,9 +141,9 @@ namespace GalbeVan.Droid
             {
                 if (e.Action == KeyEventActions.Down)
                 {
-                    // Only key-down events are captured, so each press is counted once. The raw
-                    // keycode 160 is handled the same as Enter.
-                    if (e.KeyCode == Keycode.Enter || e.KeyCode == (Keycode)160)
+                    // Only key-down events are captured, so each press is counted once. Numpad Enter
+                    // is handled the same as Enter.
+                    if (e.KeyCode == Keycode.Enter || e.KeyCode == Keycode.NumpadEnter)
                     {
                         WaiterkeyInputHandler.Instance.EnterReceived();
                         KeyboardEventsHelper.Instance.EnterReceived();
@@ -256,11 +254,11 @@ namespace GalbeVan.Droid
                 {
                     if (resultCode == Result.Ok)
                     {
-                        var backup = new FinancialExports_Android();
+                        var financialExports = new FinancialExports_Android();
                         // The DSFinV-K export returns a tuple that is passed on whole to the view
                         // model, which decides what to show. The other financial exports hand back
                         // a single result.
-                        var (result, tseExportResult, from, to, previousExports) = await backup.WriteCurrentExportFiles_DSFinVK(ApplicationContext, intent.Data);
+                        var (result, tseExportResult, from, to, previousExports) = await financialExports.WriteCurrentExportFiles_DSFinVK(ApplicationContext, intent.Data);
                         
                         MainPageViewModelsManager.Instance.HandleDSFinVKExportResult(result, tseExportResult, from, to, previousExports);
                         
@@ -270,8 +268,8 @@ namespace GalbeVan.Droid
                 {
                     if (resultCode == Result.Ok)
                     {
-                        var backup = new FinancialExports_Android();
-                        var exportResult = await backup.WriteCurrentExportFiles_FiBu(ApplicationContext, intent.Data);
+                        var financialExports = new FinancialExports_Android();
+                        var exportResult = await financialExports.WriteCurrentExportFiles_FiBu(ApplicationContext, intent.Data);
 
                         MainPageViewModelsManager.Instance.HandleExportResult(exportResult);
                     }
@@ -280,8 +278,8 @@ namespace GalbeVan.Droid
                 {
                     if (resultCode == Result.Ok)
                     {
-                        var backup = new FinancialExports_Android();
-                        var exportResult = await backup.WriteCurrentExportFiles_Datev(ApplicationContext, intent.Data);
+                        var financialExports = new FinancialExports_Android();
+                        var exportResult = await financialExports.WriteCurrentExportFiles_Datev(ApplicationContext, intent.Data);
 
                         MainPageViewModelsManager.Instance.HandleExportResult(exportResult);
                     }
@@ -290,8 +288,8 @@ namespace GalbeVan.Droid
                 {
                     if (resultCode == Result.Ok)
                     {
-                        var backup = new FinancialExports_Android();
-                        var exportResult = await backup.WriteCurrentExportFiles_DEP(ApplicationContext, intent.Data);
+                        var financialExports = new FinancialExports_Android();
+                        var exportResult = await financialExports.WriteCurrentExportFiles_DEP(ApplicationContext, intent.Data);
 
                         MainPageViewModelsManager.Instance.HandleExportResult(exportResult);
                     }
@@ -300,8 +298,8 @@ namespace GalbeVan.Droid
                 {
                     if (resultCode == Result.Ok)
                     {
-                        var backup = new FinancialExports_Android();
-                        var exportResult = await backup.WriteCurrentExportFiles_CustomerCard(ApplicationContext, intent.Data);
+                        var financialExports = new FinancialExports_Android();
+                        var exportResult = await financialExports.WriteCurrentExportFiles_CustomerCard(ApplicationContext, intent.Data);
 
                         MainPageViewModelsManager.Instance.HandleExportResult(exportResult);
                     }
@@ -310,8 +308,8 @@ namespace GalbeVan.Droid
                 {
                     if (resultCode == Result.Ok)
                     {
-                        var backup = new FinancialExports_Android();
-                        var exportResult = await backup.WriteCurrentExportFiles_GDPdU(ApplicationContext, intent.Data);
+                        var financialExports = new FinancialExports_Android();
+                        var exportResult = await financialExports.WriteCurrentExportFiles_GDPdU(ApplicationContext, intent.Data);
                         MainPageViewModelsManager.Instance.HandleExportResult(exportResult);
                     }
                 }
@@ -319,8 +317,8 @@ namespace GalbeVan.Droid
                 {
                     if (resultCode == Result.Ok)
                     {
-                        var backup = new FileHandling_Android();
-                        var exportResult = await backup.ExportLogs(ApplicationContext, intent.Data);
+                        var fileHandling = new FileHandling_Android();
+                        var exportResult = await fileHandling.ExportLogs(ApplicationContext, intent.Data);
                         // A null result and an unsuccessful one are both failures. The error
                         // dialog appears only when the export was not cancelled, so a cancel
                         // inside the export stays silent.
@@ -349,8 +347,8 @@ namespace GalbeVan.Droid
                 {
                     if (resultCode == Result.Ok)
                     {
-                        var backup = new FileHandling_Android();
-                        var exportResult = await backup.ExportDebugTSELog(ApplicationContext, intent.Data);
+                        var fileHandling = new FileHandling_Android();
+                        var exportResult = await fileHandling.ExportDebugTSELog(ApplicationContext, intent.Data);
                         if (exportResult == null || !exportResult.Success)
                         {
                             if (exportResult == null || !exportResult.Canceled)
@@ -376,8 +374,8 @@ namespace GalbeVan.Droid
                 {
                     if (resultCode == Result.Ok)
                     {
-                        var backup = new FinancialExports_Android();
-                        var exportResult = await backup.WriteCurrentExportFiles_Receipts(ApplicationContext, intent.Data);
+                        var financialExports = new FinancialExports_Android();
+                        var exportResult = await financialExports.WriteCurrentExportFiles_Receipts(ApplicationContext, intent.Data);
 
                         ReceiptsListVM.HandleReceiptExportResult(exportResult);
 
@@ -464,10 +462,10 @@ namespace GalbeVan.Droid
                 {
                     if (resultCode == Result.Ok)
                     {
-                        var backup = new FileHandling_Android();
+                        var fileHandling = new FileHandling_Android();
                         // This call is synchronous, unlike the other exports, so it runs on the UI
                         // thread before the first await.
-                        var (success, directory, error) = backup.WriteCurrentImageData(ApplicationContext, intent.Data);
+                        var (success, directory, error) = fileHandling.WriteCurrentImageData(ApplicationContext, intent.Data);
                         if (success == true)
                         {
                             var text = AppResources.die_datei_wurden_im_verzeichnis_x_gespeichert.Replace("[x]", directory);
@@ -688,8 +686,8 @@ namespace GalbeVan.Droid
         /// Xamarin requires this JNI constructor so that Android can create the managed
         /// Application.
         /// </summary>
-        public MainApplication(IntPtr handle, JniHandleOwnership transer)
-          : base(handle, transer)
+        public MainApplication(IntPtr handle, JniHandleOwnership transfer)
+          : base(handle, transfer)
         {
 
         }

@@ -153,15 +153,13 @@ namespace GalbeVan.Droid
                 }
 
                 // Download the file content from OneDrive
-                System.IO.Stream returnStream = await m_OneDriveClient
-                                                        .Drive
-                                                        .Root
-                                                        .ItemWithPath(filePath)
-                                                        .Content
-                                                        .Request()
-                                                        .GetAsync();
-
-                return returnStream;
+                return await m_OneDriveClient
+                                .Drive
+                                .Root
+                                .ItemWithPath(filePath)
+                                .Content
+                                .Request()
+                                .GetAsync();
             }
             catch (Exception ex)
             {
@@ -213,9 +211,7 @@ namespace GalbeVan.Droid
                     return true;
                 }
 
-                bool ret = await BackupDatabases(dailyFolderPath);
-
-                return ret;
+                return await BackupDatabases(dailyFolderPath);
 
             }
             catch (Exception ex)
@@ -510,13 +506,13 @@ namespace GalbeVan.Droid
             }
             else
             {
-                string exportFolder = Path.Combine(FileHandling_Android.LocalFolderPath, $"{ LocalDataStore.SystemDBFileName }_EXPORT");
-                string exportJournalFolder = Path.Combine(FileHandling_Android.LocalFolderPath, $"{ LocalDataStore.JournalDBFileName }_EXPORT");
-                string exportMasterDataFolder = Path.Combine(FileHandling_Android.LocalFolderPath, $"{ LocalDataStore.MasterDataProtocolDBFileName }_EXPORT");
+                string exportSystemDBPath = Path.Combine(FileHandling_Android.LocalFolderPath, $"{ LocalDataStore.SystemDBFileName }_EXPORT");
+                string exportJournalDBPath = Path.Combine(FileHandling_Android.LocalFolderPath, $"{ LocalDataStore.JournalDBFileName }_EXPORT");
+                string exportMasterDataDBPath = Path.Combine(FileHandling_Android.LocalFolderPath, $"{ LocalDataStore.MasterDataProtocolDBFileName }_EXPORT");
 
                 // Exports the data into separate files through a transfer rather than copying the
                 // open databases.
-                LocalDataStore lds = await LocalDataStore.GetInstanceForEnterpriseBackupAsync(exportFolder, exportJournalFolder, exportMasterDataFolder);
+                LocalDataStore lds = await LocalDataStore.GetInstanceForEnterpriseBackupAsync(exportSystemDBPath, exportJournalDBPath, exportMasterDataDBPath);
 
                 bool opResult = await ObjMngEnterpriseDataTransfer.TransferData(DataStore.CurrentDataStore.DataStore, lds, false, false);
 
@@ -528,14 +524,14 @@ namespace GalbeVan.Droid
                 {
                     // Upload results are ignored here; the method reports only whether the export
                     // succeeded.
-                    await UploadFile(exportFolder, Path.Combine(oneDriveFolderPath, Path.GetFileName(exportFolder)));
-                    await UploadFile(exportJournalFolder, Path.Combine(oneDriveFolderPath, Path.GetFileName(exportJournalFolder)));
-                    await UploadFile(exportMasterDataFolder, Path.Combine(oneDriveFolderPath, Path.GetFileName(exportMasterDataFolder)));
+                    await UploadFile(exportSystemDBPath, Path.Combine(oneDriveFolderPath, Path.GetFileName(exportSystemDBPath)));
+                    await UploadFile(exportJournalDBPath, Path.Combine(oneDriveFolderPath, Path.GetFileName(exportJournalDBPath)));
+                    await UploadFile(exportMasterDataDBPath, Path.Combine(oneDriveFolderPath, Path.GetFileName(exportMasterDataDBPath)));
 
                     // Delete local export files
-                    FileHandling_Android.DeleteFile(exportFolder);
-                    FileHandling_Android.DeleteFile(exportJournalFolder);
-                    FileHandling_Android.DeleteFile(exportMasterDataFolder);
+                    FileHandling_Android.DeleteFile(exportSystemDBPath);
+                    FileHandling_Android.DeleteFile(exportJournalDBPath);
+                    FileHandling_Android.DeleteFile(exportMasterDataDBPath);
                 }
 
                 return opResult;
@@ -631,18 +627,18 @@ namespace GalbeVan.Droid
                 string downloadedMasterDataDBPath = System.IO.Path.Combine(FileHandling_Android.LocalFolderPath, LocalDataStore.MasterDataProtocolDBFileName + "_DOWNLOAD");
                 string downloadedMD5FilePath = System.IO.Path.Combine(FileHandling_Android.LocalFolderPath, s_BackupChecksumFilename);
 
-                System.IO.Stream systemDBStream = await this.DownloadFile(System.IO.Path.Combine(oneDriveFolderPath, DataStore.CurrentDataStore.DataStore.GetSystemDBName()));
+                System.IO.Stream downloadStream = await this.DownloadFile(System.IO.Path.Combine(oneDriveFolderPath, DataStore.CurrentDataStore.DataStore.GetSystemDBName()));
 
                 bool systemdbpresent = false;
 
-                using (systemDBStream)
+                using (downloadStream)
                 {
-                    if (systemDBStream != null)
+                    if (downloadStream != null)
                     {
                         // Reads the whole file into a buffer sized by the stream length, so the
                         // stream must report its length; a network stream may need several reads.
-                        byte[] systemDBContent = new byte[systemDBStream.Length];
-                        await systemDBStream.ReadExactlyAsync(systemDBContent, 0, systemDBContent.Length);
+                        byte[] systemDBContent = new byte[downloadStream.Length];
+                        await downloadStream.ReadExactlyAsync(systemDBContent, 0, systemDBContent.Length);
 
                         await FileHandling_Android.WriteFile(systemDBContent, downloadedSystemDBFilePath);
 
@@ -651,16 +647,16 @@ namespace GalbeVan.Droid
                 }
 
 
-                systemDBStream = await this.DownloadFile(System.IO.Path.Combine(oneDriveFolderPath, DataStore.CurrentDataStore.DataStore.GetJournalDBName()));
+                downloadStream = await this.DownloadFile(System.IO.Path.Combine(oneDriveFolderPath, DataStore.CurrentDataStore.DataStore.GetJournalDBName()));
 
                 bool journaldbpresent = false;
 
-                using (systemDBStream)
+                using (downloadStream)
                 {
-                    if (systemDBStream != null)
+                    if (downloadStream != null)
                     {
-                        byte[] journalDBContent = new byte[systemDBStream.Length];
-                        await systemDBStream.ReadExactlyAsync(journalDBContent, 0, journalDBContent.Length);
+                        byte[] journalDBContent = new byte[downloadStream.Length];
+                        await downloadStream.ReadExactlyAsync(journalDBContent, 0, journalDBContent.Length);
 
                         await FileHandling_Android.WriteFile(journalDBContent, downloadedJournalDBPath);
 
@@ -669,16 +665,16 @@ namespace GalbeVan.Droid
                 }
 
 
-                systemDBStream = await this.DownloadFile(System.IO.Path.Combine(oneDriveFolderPath, DataStore.CurrentDataStore.DataStore.GetMasterDataProtocolDBName()));
+                downloadStream = await this.DownloadFile(System.IO.Path.Combine(oneDriveFolderPath, DataStore.CurrentDataStore.DataStore.GetMasterDataProtocolDBName()));
 
                 bool masterdataprotocoldbpresent = false;
 
-                using (systemDBStream)
+                using (downloadStream)
                 {
-                    if (systemDBStream != null)
+                    if (downloadStream != null)
                     {
-                        byte[] masterDataDBContent = new byte[systemDBStream.Length];
-                        await systemDBStream.ReadExactlyAsync(masterDataDBContent, 0, masterDataDBContent.Length);
+                        byte[] masterDataDBContent = new byte[downloadStream.Length];
+                        await downloadStream.ReadExactlyAsync(masterDataDBContent, 0, masterDataDBContent.Length);
 
                         await FileHandling_Android.WriteFile(masterDataDBContent, downloadedMasterDataDBPath);
 
@@ -687,19 +683,19 @@ namespace GalbeVan.Droid
                 }
 
 
-                systemDBStream = await this.DownloadFile(System.IO.Path.Combine(oneDriveFolderPath, s_BackupChecksumFilename));
+                downloadStream = await this.DownloadFile(System.IO.Path.Combine(oneDriveFolderPath, s_BackupChecksumFilename));
 
-                using (systemDBStream)
+                using (downloadStream)
                 {
                     // Without the checksum file nothing is restored; already downloaded database
                     // files are left on disk in this case.
-                    if (systemDBStream == null)
+                    if (downloadStream == null)
                     {
                         return false;
                     }
 
-                    byte[] md5FileContent = new byte[systemDBStream.Length];
-                    await systemDBStream.ReadExactlyAsync(md5FileContent, 0, md5FileContent.Length);
+                    byte[] md5FileContent = new byte[downloadStream.Length];
+                    await downloadStream.ReadExactlyAsync(md5FileContent, 0, md5FileContent.Length);
 
                     await FileHandling_Android.WriteFile(md5FileContent, downloadedMD5FilePath);
                 }

@@ -140,9 +140,9 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
             // The width and height arguments of GetBarcodeByteArray are not used there, so the
             // 400s passed here have no effect on the drawing.
-            var bitmap = GetBarcodeByteArray(text, barcodeType, true, 400, 400);
+            var barcodeBytes = GetBarcodeByteArray(text, barcodeType, true, 400, 400);
 
-            var bitmapScaled = Android.Graphics.Bitmap.CreateScaledBitmap(Android.Graphics.BitmapFactory.DecodeByteArray(bitmap, 0, bitmap.Length), width, height, false);
+            var bitmapScaled = Android.Graphics.Bitmap.CreateScaledBitmap(Android.Graphics.BitmapFactory.DecodeByteArray(barcodeBytes, 0, barcodeBytes.Length), width, height, false);
 
             Android.Graphics.Bitmap bitmapWhole = Android.Graphics.Bitmap.CreateBitmap(dotsPerLine, height, bitmapScaled.GetConfig());
             Android.Graphics.Canvas canvas = new Android.Graphics.Canvas(bitmapWhole);
@@ -170,13 +170,10 @@ namespace GalbeVan.Droid.InterfaceImplementations
             if (barcodeType == BasicPrintElement.BarcodeTypeEnum.EAN13)
             {
                 font = "LibreBarcodeEAN13Text-Regular.ttf";
-                // The EAN-13 image has a fixed width of 400; the measured widths in this branch do
-                // not affect the result.
+                // The EAN-13 image has a fixed width of 400.
                 textPaint.TextSize = 220;
                 textPaint.SetStyle(Paint.Style.Fill);
                 textPaint.GetTextBounds(number, 0, number.Length, bounds);
-                var width1 = textPaint.MeasureText("1", 0, 1);
-                var widthWhole = textPaint.MeasureText(number, 0, number.Length);
                 textWidth = 400;
             }
             else

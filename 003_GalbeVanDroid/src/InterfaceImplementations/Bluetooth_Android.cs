@@ -23,7 +23,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 if (!adapter.IsEnabled)
                     return Task.FromResult((List<BluetoothDeviceData>)null);
                 if (adapter.BondedDevices == null || adapter.BondedDevices.Count == 0)
-                    return Task.FromResult((List<BluetoothDeviceData>)new List<BluetoothDeviceData>());
+                    return Task.FromResult(new List<BluetoothDeviceData>());
                 List<BluetoothDeviceData> btDeviceList = new List<BluetoothDeviceData>();
                 foreach (BluetoothDevice device in adapter.BondedDevices)
                 {

@@ -23,8 +23,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
     {
         /// <summary>
         /// Static, so a later CloseSecondScreen call on any instance can dismiss the display shown
-        /// here. Only one reference is kept, so a second StartSecondScreen replaces it without
-        /// dismissing the earlier one.
+        /// here. Only one reference is kept, so a second StartSecondScreen dismisses the earlier one
+        /// before replacing it.
         /// </summary>
         private static SecondaryDisplay shownDisplay;
 

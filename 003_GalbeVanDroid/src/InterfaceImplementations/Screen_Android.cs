@@ -20,9 +20,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             double factor = fontSize / 1.5f;
             // Width in density-independent units divided by the factor, truncated: 1080 px at
             // density 2.625 is 411 dp, and with factor 10 that gives 41 characters.
-            int GetMaxCharsPerLine = (int)((int)((int)(Android.Content.Res.Resources.System.DisplayMetrics.WidthPixels / Android.Content.Res.Resources.System.DisplayMetrics.Density)) / factor);
-
-            return GetMaxCharsPerLine;
+            return (int)((int)(Android.Content.Res.Resources.System.DisplayMetrics.WidthPixels / Android.Content.Res.Resources.System.DisplayMetrics.Density) / factor);
         }
 
         /// <summary>

@@ -69,7 +69,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             {
                 p.UnderlineText = true;
             }
-            TextPaint textPaintName = new TextPaint(p);
+            TextPaint textPaint = new TextPaint(p);
             Android.Text.Layout.Alignment textAlign = Android.Text.Layout.Alignment.AlignNormal;
             switch (textElement.Align)
             {
@@ -87,23 +87,23 @@ namespace GalbeVan.Droid.InterfaceImplementations
             // exist.
             if (textElement.SizeWidth > 1)
             {
-                textPaintName.TextSize = 44;
+                textPaint.TextSize = 44;
             }
             else
             {
-                textPaintName.TextSize = 24;
+                textPaint.TextSize = 24;
             }
 
 
             // The layout wraps at printerDotsPerLine, so the bitmap is exactly one printer line
             // wide and as tall as the wrapped text.
-            StaticLayout mTextLayout = new StaticLayout(text, textPaintName, printerDotsPerLine, textAlign, 1, 0, false);
+            StaticLayout textLayout = new StaticLayout(text, textPaint, printerDotsPerLine, textAlign, 1, 0, false);
 
-            Bitmap bitmap = Bitmap.CreateBitmap(mTextLayout.Width, mTextLayout.Height, Bitmap.Config.Argb8888);
+            Bitmap bitmap = Bitmap.CreateBitmap(textLayout.Width, textLayout.Height, Bitmap.Config.Argb8888);
             var canvas = new Canvas(bitmap);
             canvas.DrawColor(Android.Graphics.Color.White);
             canvas.Translate(0, 0);
-            mTextLayout.Draw(canvas);
+            textLayout.Draw(canvas);
 
             var resultStream = new System.IO.MemoryStream();
             bitmap.Compress(Bitmap.CompressFormat.Png, 100, resultStream);
