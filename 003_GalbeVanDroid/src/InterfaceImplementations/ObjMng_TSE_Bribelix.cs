@@ -12,7 +12,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
     ///
     /// Da wir auf einem Android nur eine TSE im System haben, wird diese auf diese Weise Singleton ausgeführt.
     /// </summary>
-    internal class ObjMng_TSE_Bribelix : object
+    internal class ObjMng_TSE_Bribelix
     {
         #region Fields
 
@@ -127,7 +127,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
 
         /// <summary>
-        /// Uninitializes size TSE.
+        /// Uninitializes the TSE.
         /// </summary>
         /// <returns></returns>
         internal bool Uninitialize()
@@ -664,8 +664,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
             try
             {
-                // The finish response carries no serial number or transaction number. The caller
-                // already holds the transaction number it passed in.
+                // The finish result takes no serial number or transaction number from the response.
+                // The caller already holds the transaction number it passed in.
                 WormTransactionResponse wormTransactionResponse = this.m_WormStore.Transaction_finish(cashRegisterID, transactionNumber, processData, processType);
                 var results = new FinishTransactionResult_Bribelix
                 {

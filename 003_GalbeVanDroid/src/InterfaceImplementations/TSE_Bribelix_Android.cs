@@ -176,8 +176,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 // The store is closed once the serial has been read; if Info() or
                 // TseSerialNumber() throws, the finally below closes it.
                 store.Close();
-                // Nulling the local after Close keeps a closed store from being reused if more
-                // steps are added below.
+                // Nulling the local after Close keeps the finally below from closing the store a
+                // second time.
                 store = null;
                 return serial;
             }

@@ -49,8 +49,9 @@ namespace GalbeVan.Droid.InterfaceImplementations
         }
 
         /// <summary>
-        /// readNew presumably asks the device again instead of using a cached value; the same flag
-        /// appears on the other counters and on the serial number.
+        /// readNew makes the printer path read the device's storage info again instead of its cached
+        /// copy; the direct path always reads the device. The same flag appears on the other
+        /// counters and on the serial number.
         /// </summary>
         public long? GetCreatedSignaturesCount(bool readNew)
         {
@@ -88,7 +89,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
         }
 
         /// <summary>
-        /// Reads the serial through mountPoint, apparently before Setup has been run.
+        /// Reads the serial through mountPoint without Initialize or Setup having run (a separate
+        /// store, or the printer at that address).
         /// </summary>
         public string GetSerialWithoutSetup(string mountPoint, out string error)
         {
@@ -113,7 +115,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
         {
             TSEData tseData = new TSEData();
             string signatureAlgorithm = ObjMng_TSE_Epson.Instance.GetAlgorithm(true);
-            string publicKeyAuthentication = ObjMng_TSE_Epson.Instance.GetPublicKey(false);
+            string publicKey = ObjMng_TSE_Epson.Instance.GetPublicKey(false);
 
             tseData.CertificateB64 = GetLogMessageCertificate();
             // Both the parsed enum and the raw algorithm text are kept, in case the text maps to
@@ -121,7 +123,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             tseData.SignatureAlgorithm = TSESettings.GetTSESignatureAlgorithmEnum(signatureAlgorithm);
             tseData.SignatureAlgorithmString = signatureAlgorithm;
             tseData.SerialB64 = GetSerialNumber(false);
-            tseData.PublicKeyB64 = publicKeyAuthentication;
+            tseData.PublicKeyB64 = publicKey;
             tseData.LogTimeFormat = ObjMng_TSE_Epson.Instance.GetLogTimeFormat(false);
             // The encoding is fixed to UTF-8 here and is never queried from the device.
             tseData.Encoding = TSESettings.TSEEncodingEnum.UTF8;
@@ -172,7 +174,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
         }
 
         /// <summary>
-        /// Always sends the device clock's current UTC time; no time can be passed in.
+        /// Always sends this system's current UTC time; no time can be passed in.
         /// </summary>
         public TSEErrorEnum SetTime(string cashRegisterID, out string error)
         {

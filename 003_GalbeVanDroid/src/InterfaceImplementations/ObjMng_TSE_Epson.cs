@@ -468,8 +468,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 }
             catch (TSEException ex)
                 {
-                TSEError t = ex.TSEError;
-                errorMessage = GetErrorDescription(t);
+                TSEError tseError = ex.TSEError;
+                errorMessage = GetErrorDescription(tseError);
 
                 // pinWrong is set only for an authentication failure, so the caller can tell a
                 // rejected PIN from device or state errors. The tries left are unknown on this
@@ -484,7 +484,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                     }
 
                 pinTriesLeft = null;
-                return ConvertError(t);
+                return ConvertError(tseError);
                 }
             catch (Exception ex)
                 {
@@ -777,14 +777,14 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 output.Result = TSEErrorEnum.NoError;
                 // The SDK's numeric fields are Java objects. They are read as Java Number and then
                 // as long, so the values must fit into 64 bits.
-                output.LogTime = GetUTCDateTimeForBribelixLogtime(response.LogTime());
+                output.LogTime = GetUTCDateTimeForEpsonLogtime(response.LogTime());
                 // The public key is not read from the device here. It is copied from the caller's
                 // argument into the result.
                 output.PublicKeyB64 = publicKey;
                 output.SerialNumber = response.SerialNumber();
-                output.SignatureCounter = ((Java.Lang.Number)response.SignatureCounter()).LongValue();
+                output.SignatureCounter = response.SignatureCounter().LongValue();
                 output.SignatureValue = response.Signature();
-                output.TransactionNumber = ((Java.Lang.Number)response.TransactionNumber()).LongValue();
+                output.TransactionNumber = response.TransactionNumber().LongValue();
 
                 // The Java response object is disposed only after every value has been copied,
                 // because output holds no reference to it. If an exception is thrown earlier, the
@@ -838,8 +838,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
                 FinishTransactionResult_Epson output = new FinishTransactionResult_Epson();
                 output.Result = TSEErrorEnum.NoError;
-                output.LogTime = GetUTCDateTimeForBribelixLogtime(response.LogTime());
-                output.SignatureCounter = ((Java.Lang.Number)response.SignatureCounter()).LongValue();
+                output.LogTime = GetUTCDateTimeForEpsonLogtime(response.LogTime());
+                output.SignatureCounter = response.SignatureCounter().LongValue();
                 output.SignatureValue = response.Signature();
 
                 // The cash register ID is echoed into the result because the direct response does
@@ -1358,10 +1358,10 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 case ConnectionTypeEnum.Direct:
                     // Convert to internal format.
                     TSEUserId id = this.ConvertUser(user);
-                    TSEErrorEnum t = LogoutUser_Direct(id, out errorMessage);
+                    TSEErrorEnum result = LogoutUser_Direct(id, out errorMessage);
                     // Direct logout is reduced to a bool. The detailed error code is lost, and
                     // only errorMessage explains the failure.
-                    return (t == TSEErrorEnum.NoError);
+                    return (result == TSEErrorEnum.NoError);
 
                 case ConnectionTypeEnum.Printer:
                     return TSE_Epson_Socket.Instance.LogoutUser(user, cashRegisterID, out errorMessage);
@@ -1723,7 +1723,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 {
                 default:
                 case ConnectionTypeEnum.Direct:
-                    // Step 1: Convert string to byte[]
+                    // Convert string to byte[]
                     byte[] data;
 
                     // Null or empty processData becomes a zero-length byte array, so the SDK
@@ -1776,10 +1776,10 @@ namespace GalbeVan.Droid.InterfaceImplementations
         /// DateTime. For example, 3600 gives one hour after that start. The BigInteger is read as a
         /// Java long, so the value must fit into 64 bits.
         /// </summary>
-        private DateTime GetUTCDateTimeForBribelixLogtime(BigInteger time)
+        private DateTime GetUTCDateTimeForEpsonLogtime(BigInteger time)
             {
             DateTime zeroTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            return zeroTime.AddSeconds((double)(((Java.Lang.Number)time).LongValue()));
+            return zeroTime.AddSeconds(time.LongValue());
             }
 
         /// <summary>
@@ -1800,7 +1800,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 {
                 default:
                 case ConnectionTypeEnum.Direct:
-                    // Step 1: Convert string to byte[]
+                    // Convert string to byte[]
                     byte[] data;
 
                     // Same empty-data rule as StartTransaction, so a finish without data signs
@@ -1931,13 +1931,12 @@ namespace GalbeVan.Droid.InterfaceImplementations
                     // The UTC bounds are converted to seconds since 1970 before the direct export.
                     byte[] data = GetExportData_Direct(GetTSETime(fromUTC), GetTSETime(toUTC), cashRegisterID, out TSEErrorEnum error, out string errorMessage);
 
-                    EpsonTSE_ExportResult result = new EpsonTSE_ExportResult()
+                    return new EpsonTSE_ExportResult()
                         {
                         ExportData = data,
                         Success = (error == TSEErrorEnum.NoError),
                         FirstError = errorMessage
                         };
-                    return result;
 
                 case ConnectionTypeEnum.Printer:
                     return TSE_Epson_Socket.Instance.GetExportDataForTime(fromUTC, toUTC);
