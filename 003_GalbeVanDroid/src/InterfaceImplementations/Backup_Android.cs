@@ -267,8 +267,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 return;
             }
 
-            // Use the DocumentFile to represent the root of the chosen directory, and create
-            // a fan-out view based on its file listing
+            // Use the DocumentFile to represent the root of the chosen directory
             var folderDocument = DocumentFile.FromTreeUri(CrossCurrentActivity.Current.Activity, selectedFolderUri);
 
             // FromTreeUri can give null, or a non-folder for some URIs; both end the restore
@@ -349,9 +348,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 string targetFolderPath = FileHandling_Android.CreateFolderInLocalFolder(Path.Combine(Globals.LocalBackupFolder, subDir));
 
                 // BackupDatabases
-                var result = await BackupDatabases(targetFolderPath, true);
-
-                return result;
+                return await BackupDatabases(targetFolderPath, true);
             }
             catch(Exception e)
             {
@@ -876,8 +873,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 return;
             }
 
-            // Use the DocumentFile to represent the root of the chosen directory, and create
-            // a fan-out view based on its file listing
+            // Use the DocumentFile to represent the root of the chosen directory
             var folderDocument = DocumentFile.FromTreeUri(CrossCurrentActivity.Current.Activity, data);
 
             if (folderDocument is null ||

@@ -202,9 +202,9 @@ namespace GalbeVan.Droid.InterfaceImplementations
             {
                 if (File.Exists(filepath))
                 {
-                    using (FileStream sourceStream = File.Open(filepath, FileMode.Append))
+                    using (FileStream outputStream = File.Open(filepath, FileMode.Append))
                     {
-                        using StreamWriter fileWriter = new StreamWriter(sourceStream);
+                        using StreamWriter fileWriter = new StreamWriter(outputStream);
                         fileWriter.Write(text);
                         return Task.FromResult((true, (string)null));
                     }
@@ -237,16 +237,16 @@ namespace GalbeVan.Droid.InterfaceImplementations
             try
             {
                 var folder = global::AndroidX.DocumentFile.Provider.DocumentFile.FromTreeUri(CrossCurrentActivity.Current.AppContext, folderpath);
-                var pickedDir = folder.FindFile(fileName);
+                var file = folder.FindFile(fileName);
 
-                if (pickedDir == null)
+                if (file == null)
                 {
-                    pickedDir = folder.CreateFile(fileMIMEType, fileName);
+                    file = folder.CreateFile(fileMIMEType, fileName);
                 }
 
-                using (Stream sourceStream = CrossCurrentActivity.Current.AppContext.ContentResolver.OpenOutputStream(pickedDir?.Uri, "wt"))
+                using (Stream outputStream = CrossCurrentActivity.Current.AppContext.ContentResolver.OpenOutputStream(file?.Uri, "wt"))
                 {
-                    using (StreamWriter fileWriter = new StreamWriter(sourceStream))
+                    using (StreamWriter fileWriter = new StreamWriter(outputStream))
                     {
                         fileWriter.Write(text);
                         fileWriter.Flush();
@@ -269,17 +269,17 @@ namespace GalbeVan.Droid.InterfaceImplementations
             try
             {
                 var folder = global::AndroidX.DocumentFile.Provider.DocumentFile.FromTreeUri(CrossCurrentActivity.Current.AppContext, folderpath);
-                var pickedDir = folder.FindFile(fileName);
+                var file = folder.FindFile(fileName);
 
-                if (pickedDir == null)
+                if (file == null)
                 {
-                    pickedDir = folder.CreateFile(fileMIMEType, fileName);
+                    file = folder.CreateFile(fileMIMEType, fileName);
                 }
 
-                using (Stream sourceStream = CrossCurrentActivity.Current.AppContext.ContentResolver.OpenOutputStream(pickedDir?.Uri, "wt"))
+                using (Stream outputStream = CrossCurrentActivity.Current.AppContext.ContentResolver.OpenOutputStream(file?.Uri, "wt"))
                 {
-                    sourceStream.Write(data, 0, data.Length);
-                    sourceStream.Flush();
+                    outputStream.Write(data, 0, data.Length);
+                    outputStream.Flush();
                     return (true, null);
                 }
             }
@@ -296,23 +296,23 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 return Task.FromResult((false, AppResources.kein_dateiname_oder_inhalt));
             try
             {
-                string file = "";
+                string folderPath = "";
                 if (!string.IsNullOrEmpty(subFolderName))
                 {
                     // CreateFolderInLocalFolder returns null on failure, which the check below
                     // turns into pfad_nicht_gefunden.
-                    file = CreateFolderInLocalFolder(subFolderName);
+                    folderPath = CreateFolderInLocalFolder(subFolderName);
                 }
                 else
                 {
-                    file = GetLocalFolderPath();
+                    folderPath = GetLocalFolderPath();
                 }
-                if (string.IsNullOrEmpty(file))
+                if (string.IsNullOrEmpty(folderPath))
                 {
                     return Task.FromResult((false, AppResources.pfad_nicht_gefunden));
                 }
 
-                return AppendText(Path.Combine(file, fileName), text);
+                return AppendText(Path.Combine(folderPath, fileName), text);
             }
             catch (Exception ex)
             {
@@ -489,7 +489,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
         {
             try
             {
-                // Null content or an empty path returns keine_daten. FileMode.Create replaces an
+                // Null content or an empty path returns kein_dateiname_oder_inhalt. FileMode.Create replaces an
                 // existing file.
                 if (content == null || string.IsNullOrEmpty(filePathAndName))
                 {
@@ -786,8 +786,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
             // in separate folders.
             string folderName = ObjMngLicense.Instance.GetProductNameString() + "_Logs_" + now.Year.ToString() + now.Month.ToString("00") + now.Day.ToString("00") + "_" +
                                                                                          now.Hour.ToString("00") + now.Minute.ToString("00") + now.Second.ToString("00");
-            var folderUri = DocumentFile.FromTreeUri(context, uri).CreateDirectory(folderName);
-            return await CopyLogFiles(context, folderUri.Uri);
+            var folder = DocumentFile.FromTreeUri(context, uri).CreateDirectory(folderName);
+            return await CopyLogFiles(context, folder.Uri);
         }
 
         public async Task<ExportResult> ExportDebugTSELog(Context context, Uri uri)
@@ -797,8 +797,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
             // prefix.
             string folderName = "DebugTSE_" + now.Year.ToString() + now.Month.ToString("00") + now.Day.ToString("00") + "_" +
                                                                                          now.Hour.ToString("00") + now.Minute.ToString("00") + now.Second.ToString("00");
-            var folderUri = DocumentFile.FromTreeUri(context, uri).CreateDirectory(folderName);
-            return await CopyDebugTSELogFiles(context, folderUri.Uri);
+            var folder = DocumentFile.FromTreeUri(context, uri).CreateDirectory(folderName);
+            return await CopyDebugTSELogFiles(context, folder.Uri);
         }
 
         private async Task<ExportResult> CopyLogFiles(Context context, Uri destinationFolderUri)
@@ -809,13 +809,13 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 {
                     return new ExportResult() { Success = false, ErrorMessage = AppResources.verzeichnis_nicht_gefunden };
                 }
-                DocumentFile properFolderUri = DocumentFile.FromTreeUri(context, destinationFolderUri);
+                DocumentFile folder = DocumentFile.FromTreeUri(context, destinationFolderUri);
                 // Only the one current log file from the local folder is copied into the new
                 // export folder.
                 var originFile = DocumentFile.FromFile(new Java.IO.File(Path.Combine(GetLocalFolderPath(), Logwriter.GetLogFileName())));
-                var targetFile = properFolderUri.CreateFile("text/txt", Logwriter.GetLogFileName());
+                var targetFile = folder.CreateFile("text/txt", Logwriter.GetLogFileName());
                 bool commandResult = await CopyFile(originFile, targetFile, true);
-                return new ExportResult() { Success = commandResult, ExportPath = properFolderUri.Name };
+                return new ExportResult() { Success = commandResult, ExportPath = folder.Name };
             }
             catch (Exception ex)
             {
@@ -837,11 +837,11 @@ namespace GalbeVan.Droid.InterfaceImplementations
                         ErrorMessage = AppResources.verzeichnis_nicht_gefunden
                     };
                 }
-                var properFolderUri = DocumentFile.FromTreeUri(context, destinationFolderUri);
+                var folder = DocumentFile.FromTreeUri(context, destinationFolderUri);
                 var originFile = DocumentFile.FromFile(new Java.IO.File(Path.Combine(GetLocalFolderPath(), Logwriter.GetDebugTSELogFileName())));
-                var targetFile = properFolderUri.CreateFile("text/txt", Logwriter.GetDebugTSELogFileName());
+                var targetFile = folder.CreateFile("text/txt", Logwriter.GetDebugTSELogFileName());
                 bool commandResult = await CopyFile(originFile, targetFile, true);
-                return new ExportResult() { Success = commandResult, ExportPath = properFolderUri.Name };
+                return new ExportResult() { Success = commandResult, ExportPath = folder.Name };
             }
             catch (Exception ex)
             {
@@ -896,13 +896,13 @@ namespace GalbeVan.Droid.InterfaceImplementations
                         if (originalHeight > originalWidth)
                         {
                             maxHeight = maxWidthOrHeight;
-                            var ratio = (float)originalHeight / (float)maxWidthOrHeight;
+                            var ratio = (float)originalHeight / maxWidthOrHeight;
                             maxWidth = originalWidth / ratio;
                         }
                         else
                         {
                             maxWidth = maxWidthOrHeight;
-                            var ratio = (float)originalWidth / (float)maxWidthOrHeight;
+                            var ratio = (float)originalWidth / maxWidthOrHeight;
                             maxHeight = originalHeight / ratio;
                         }
                         // The float sizes are cut to whole pixels here, so a side may come out one
@@ -990,7 +990,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
         public async Task<(bool? success, string path, string reason)> SaveImage(string suggestedFilename, byte[] data)
         {
             if (string.IsNullOrEmpty(suggestedFilename) || data == null)
-                return (false, null, AppResources.keine_daten); ;
+                return (false, null, AppResources.keine_daten);
 
             // From API 29 on, the file is added through MediaStore with a RelativePath under DCIM,
             // which needs no storage permission. This matches
@@ -1046,7 +1046,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
         public async Task<(bool? success, string path, string reason)> SavePDF(string suggestedFilename, byte[] data)
         {
             if (string.IsNullOrEmpty(suggestedFilename) || data == null)
-                return (false, null, AppResources.keine_daten); ;
+                return (false, null, AppResources.keine_daten);
 
             // Same MediaStore flow as SaveImage, but into the files collection, which takes PDFs
             // under Documents.
@@ -1059,17 +1059,17 @@ namespace GalbeVan.Droid.InterfaceImplementations
                     var contentValues = new ContentValues();
                     contentValues.Put(Android.Provider.MediaStore.IMediaColumns.DisplayName, suggestedFilename);
                     contentValues.Put(Android.Provider.MediaStore.IMediaColumns.MimeType, "application/pdf");
-                    string imageBasePath = "Documents/" + ObjMngLicense.Instance.GetProductNameString();
-                    contentValues.Put(Android.Provider.MediaStore.IMediaColumns.RelativePath, imageBasePath);
+                    string documentBasePath = "Documents/" + ObjMngLicense.Instance.GetProductNameString();
+                    contentValues.Put(Android.Provider.MediaStore.IMediaColumns.RelativePath, documentBasePath);
 
-                    var imageUri = resolver.Insert(Android.Provider.MediaStore.Files.GetContentUri("external"), contentValues);
-                    var pfd = resolver.OpenFileDescriptor(imageUri, "w");
+                    var documentUri = resolver.Insert(Android.Provider.MediaStore.Files.GetContentUri("external"), contentValues);
+                    var pfd = resolver.OpenFileDescriptor(documentUri, "w");
                     var fos = new Java.IO.FileOutputStream(pfd.FileDescriptor);
                     await fos.Channel.TruncateAsync(0);
                     await fos.WriteAsync(data);
                     fos.Close();
                     pfd.Close();
-                    var assetPath = Helpers.UriResolver.GetActualPathFromUri(CrossCurrentActivity.Current.Activity, imageUri);
+                    var assetPath = Helpers.UriResolver.GetActualPathFromUri(CrossCurrentActivity.Current.Activity, documentUri);
 
                     return (true, assetPath, null);
                 }
@@ -1101,8 +1101,8 @@ namespace GalbeVan.Droid.InterfaceImplementations
         {
             try
             {
-                var properFolderUri = DocumentFile.FromTreeUri(context, uri);
-                return WriteImageData(properFolderUri, s_CurrentImageData);
+                var folder = DocumentFile.FromTreeUri(context, uri);
+                return WriteImageData(folder, s_CurrentImageData);
             }
             catch (Exception ex)
             {
@@ -1123,10 +1123,9 @@ namespace GalbeVan.Droid.InterfaceImplementations
             if (data == null)
                 return (false, null, AppResources.keine_daten);
 
-            var fileHandling = new FileHandling_Android();
             // The result carries the folder's display name in the path position, not a full file
             // path.
-            var (success, reason) = fileHandling.WriteFile(folder.Uri, data.FileName, data.Data, data.FileName.EndsWith(".pdf") ? "application/pdf" : "image/png");
+            var (success, reason) = WriteFile(folder.Uri, data.FileName, data.Data, data.FileName.EndsWith(".pdf") ? "application/pdf" : "image/png");
             return (success, folder.Name, reason);
         }
 

@@ -274,7 +274,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             var receipts = await CurrentDataStore.DataStore.GetReceipts(exportData.FromUTC, exportData.ToUTC, true, true, false);
 
             // Taxes are summed for the fixed rates 0, 7 and 19 percent only.
-            var taxes = ObjMngReceipts.Instance.GetTaxesFromReceipts(receipts, new List<decimal>() { decimal.Zero, new decimal(7), new decimal(19) });
+            var taxes = ObjMngReceipts.Instance.GetTaxesFromReceipts(receipts, new List<decimal>() { 0m, 7m, 19m });
 
             GDPdUExport.GDPDUExport_GalbeVan.GetGDPdUExportFileContents(exportData.FromUTC, exportData.ToUTC, receipts, taxes, out string filesIndexcontents, out List<string> receiptsCSVLines, out List<string> receiptPositionsCSVLines);
 
@@ -536,12 +536,12 @@ namespace GalbeVan.Droid.InterfaceImplementations
 				{
 					string fileName = ObjMngLicense.Instance.GetProductNameString() + "_" + "RFIDPayments" + "_" + dataEntry.Key + ".txt";
 
-					var (s, errmes) = fileHandling.WriteFile(folder.Uri, fileName, String.Join(Environment.NewLine, dataEntry.Value), "text/txt");
+					var (fileSuccess, fileErrorMessage) = fileHandling.WriteFile(folder.Uri, fileName, String.Join(Environment.NewLine, dataEntry.Value), "text/txt");
 
-					if (!s)
+					if (!fileSuccess)
 					{
 						success = false;
-						if (!string.IsNullOrEmpty(errmes)) errormessage = errmes;
+						if (!string.IsNullOrEmpty(fileErrorMessage)) errormessage = fileErrorMessage;
 					}
 				}
 				catch (Exception ex)
@@ -574,8 +574,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 string fullFilePath = System.IO.Path.Combine(folderBasePath, fileName);
                 // Errors from the append are passed back as a tuple, never thrown. The catch below
                 // also turns exceptions into (false, message).
-                var (success, errormessage) = await FileHandling_Android.AppendText(fullFilePath, line);
-                return (success, errormessage);
+                return await FileHandling_Android.AppendText(fullFilePath, line);
             }
             catch (Exception ex)
             {
@@ -611,7 +610,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
         {
             if (data == null)
             {
-                return Task<ExportResult>.FromResult(new ExportResult() { Success = false });
+                return Task.FromResult(new ExportResult() { Success = false });
             }
 
             s_CurrentDSFinVKExportData = new DSFinVKExport_AndroidTempData()
@@ -627,7 +626,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             Intent intent = new Intent(Intent.ActionOpenDocumentTree);
             (CrossCurrentActivity.Current.Activity as MainActivity).StartActivityForResult(Intent.CreateChooser(intent, AppResources.speicherort_waehlen), MainActivity.SelectFolderForDSFinVKExport);
 
-            return Task<ExportResult>.FromResult<ExportResult>(null); // Result is returned async in MainActivity when user has selected a folder
+            return Task.FromResult<ExportResult>(null); // Result is returned async in MainActivity when user has selected a folder
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
         /// Standard Serial Port Profile UUID used by classic Bluetooth receipt printers.
         /// </summary>
         private static readonly string
-        s_UU_ID = "00001101-0000-1000-8000-00805f9b34fb";     // UUID for BT-Printing
+        s_UUID = "00001101-0000-1000-8000-00805f9b34fb";     // UUID for BT-Printing
 
         private static string
         m_ACTION_USB_PERMISSION = "USB_PERMISSION";
@@ -87,8 +87,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                     while (offset < byteData.Length)
                     {
                         int sendLength = Math.Min(maxSendLength, (byteData.Length - offset));
-                        SocketFlags socketFlags = (SocketFlags)0;
-                        offset += socket.Send(byteData, offset, sendLength, socketFlags);
+                        offset += socket.Send(byteData, offset, sendLength, SocketFlags.None);
                     }
                     socket.Close();
                 }
@@ -158,12 +157,12 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
                     // Writes in 1 KB chunks, flushing after each one. Example: 2500 bytes go out
                     // as 1024 + 1024 + 452.
-                    int _chunkSize = 1024;
+                    int chunkSize = 1024;
                     int written = 0;
 
                     while (written < byteData.Length)
                     {
-                        int toSend = Math.Min(_chunkSize, byteData.Length - written);
+                        int toSend = Math.Min(chunkSize, byteData.Length - written);
                         btSocket.OutputStream.Write(byteData, written, toSend);
                         btSocket.OutputStream.Flush();
                         written += toSend;
@@ -221,7 +220,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
             await s_PrintingSemaphore.WaitAsync();
 
             int stage = 0;
-            UsbReciever receiver = null;
+            UsbReceiver receiver = null;
             UsbDeviceConnection usbConnection = null;
 
             try
@@ -248,13 +247,13 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 }
 
                 // The receiver is registered for this call and unregistered when it ends.
-                receiver = new UsbReciever(); //receiver for the usb interface
+                receiver = new UsbReceiver(); //receiver for the usb interface
 
                 string USB_PERMISSION_ACTION =
                     CrossCurrentActivity.Current
                         .Activity.BaseContext.PackageName + "." + m_ACTION_USB_PERMISSION;
 
-                PendingIntent pendingInten =
+                PendingIntent pendingIntent =
                     PendingIntent.GetBroadcast(
                         CrossCurrentActivity.Current
                             .Activity.BaseContext,
@@ -276,7 +275,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 {
                     try
                     {
-                        usbManager.RequestPermission(usbDevice, pendingInten);
+                        usbManager.RequestPermission(usbDevice, pendingIntent);
                         Logwriter.WriteLog("USB Device no pemission");
                         throw new Exception("Please try again");
                     }
@@ -348,7 +347,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
             try
             {
-                socket = device.CreateRfcommSocketToServiceRecord(Java.Util.UUID.FromString(s_UU_ID));
+                socket = device.CreateRfcommSocketToServiceRecord(Java.Util.UUID.FromString(s_UUID));
             }
             catch { }
 
@@ -371,14 +370,14 @@ namespace GalbeVan.Droid.InterfaceImplementations
 
                     // The method ID is looked up on the device's runtime class with the JNI
                     // signature (int) -> BluetoothSocket.
-                    IntPtr classHandle = JNIEnv.GetMethodID(device.Class.Handle, methodName, methodSignature);
+                    IntPtr methodId = JNIEnv.GetMethodID(device.Class.Handle, methodName, methodSignature);
 
                     socket =
                         Java.Lang.Object.GetObject<BluetoothSocket>(
                             JNIEnv
                             .CallObjectMethod(
                                 device.Handle,
-                                classHandle,
+                                methodId,
                                 new JValue(1)),
                             JniHandleOwnership.TransferLocalRef);
                     socket.Connect();
@@ -432,18 +431,18 @@ namespace GalbeVan.Droid.InterfaceImplementations
         /// </summary>
         private bool PrintHTML(PrintHTMLCreation.PrintHTMLCreationResult html)
         {
-            PrintRequest printPreviewer = new PrintRequest(html);
+            PrintRequest printRequest = new PrintRequest(html);
 
-            Xamarin.Forms.Device.BeginInvokeOnMainThread(printPreviewer.Print);
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(printRequest.Print);
             return true;
         }
         #endregion --- System Printing ---
 
-        #region --- UsbReciever ---
+        #region --- UsbReceiver ---
         /// <summary>
         /// Receives the USB permission broadcast; a grant causes no action here.
         /// </summary>
-        private class UsbReciever : BroadcastReceiver
+        private class UsbReceiver : BroadcastReceiver
         {
             public override void OnReceive(
                 Context context,
@@ -468,7 +467,7 @@ namespace GalbeVan.Droid.InterfaceImplementations
                 }
             }
         }
-        #endregion --- UsbReciever ---
+        #endregion --- UsbReceiver ---
 
         #region=================== PrintRequest Klasse =======================
         protected class
