@@ -10,10 +10,9 @@ namespace Com.Solletro.Wormapi
 
 
 		/// <summary>
-		/// Managed peer of the Java class com/solletro/wormapi/WormInformation. This property reads
-		/// and writes the Java field swigCMemOwn directly. The ".Z" suffix in the key is the JNI
-		/// type code for boolean, and a mismatch with the Java field's type fails the lookup at run
-		/// time.
+		/// This property reads and writes the Java field swigCMemOwn directly. The ".Z" suffix in
+		/// the key is the JNI type code for boolean, and a mismatch with the Java field's type fails
+		/// the lookup at run time.
 		/// </summary>
 		[global::Android.Runtime.Register ("swigCMemOwn")]
 		protected bool SwigCMemOwn {
@@ -140,8 +139,7 @@ namespace Com.Solletro.Wormapi
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
 			// Reading through the virtual property means a subclass override is the code that
 			// answers Java.
-			var __ret = __this.HasChangedAdminPin;
-			return __ret;
+			return __this.HasChangedAdminPin;
 		}
 #pragma warning restore 0169
 
@@ -164,8 +162,7 @@ namespace Com.Solletro.Wormapi
 		static bool n_HasChangedPuk (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.HasChangedPuk;
-			return __ret;
+			return __this.HasChangedPuk;
 		}
 #pragma warning restore 0169
 
@@ -188,8 +185,7 @@ namespace Com.Solletro.Wormapi
 		static bool n_HasChangedTimeAdminPin (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.HasChangedTimeAdminPin;
-			return __ret;
+			return __this.HasChangedTimeAdminPin;
 		}
 #pragma warning restore 0169
 
@@ -212,8 +208,7 @@ namespace Com.Solletro.Wormapi
 		static bool n_HasPassedSelfTest (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.HasPassedSelfTest;
-			return __ret;
+			return __this.HasPassedSelfTest;
 		}
 #pragma warning restore 0169
 
@@ -236,8 +231,7 @@ namespace Com.Solletro.Wormapi
 		static bool n_HasValidTime (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.HasValidTime;
-			return __ret;
+			return __this.HasValidTime;
 		}
 #pragma warning restore 0169
 
@@ -260,8 +254,7 @@ namespace Com.Solletro.Wormapi
 		static bool n_IsCtssInterfaceActive (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.IsCtssInterfaceActive;
-			return __ret;
+			return __this.IsCtssInterfaceActive;
 		}
 #pragma warning restore 0169
 
@@ -284,8 +277,7 @@ namespace Com.Solletro.Wormapi
 		static bool n_IsDataImportInProgress (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.IsDataImportInProgress;
-			return __ret;
+			return __this.IsDataImportInProgress;
 		}
 #pragma warning restore 0169
 
@@ -308,8 +300,7 @@ namespace Com.Solletro.Wormapi
 		static bool n_IsDevelopmentFirmware (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.IsDevelopmentFirmware;
-			return __ret;
+			return __this.IsDevelopmentFirmware;
 		}
 #pragma warning restore 0169
 
@@ -332,8 +323,7 @@ namespace Com.Solletro.Wormapi
 		static bool n_IsExportEnabledIfCspTestFails (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.IsExportEnabledIfCspTestFails;
-			return __ret;
+			return __this.IsExportEnabledIfCspTestFails;
 		}
 #pragma warning restore 0169
 
@@ -362,8 +352,7 @@ namespace Com.Solletro.Wormapi
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
 			// The managed method is called virtually, so a subclass override supplies the value
 			// Java receives.
-			var __ret = __this.Capacity ();
-			return __ret;
+			return __this.Capacity ();
 		}
 #pragma warning restore 0169
 
@@ -385,8 +374,7 @@ namespace Com.Solletro.Wormapi
 		static long n_CertificateExpirationDate (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.CertificateExpirationDate ();
-			return __ret;
+			return __this.CertificateExpirationDate ();
 		}
 #pragma warning restore 0169
 
@@ -437,8 +425,7 @@ namespace Com.Solletro.Wormapi
 		static long n_CreatedSignatures (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.CreatedSignatures ();
-			return __ret;
+			return __this.CreatedSignatures ();
 		}
 #pragma warning restore 0169
 
@@ -463,10 +450,9 @@ namespace Com.Solletro.Wormapi
 		static IntPtr n_CustomizationIdentifier (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.CustomizationIdentifier ();
 			// Turns the managed result into a new Java array for the Java caller. Returning the
 			// managed array itself would not be a valid JNI reference.
-			return global::Android.Runtime.JNIEnv.NewArray (__ret);
+			return global::Android.Runtime.JNIEnv.NewArray (__this.CustomizationIdentifier ());
 		}
 #pragma warning restore 0169
 
@@ -515,10 +501,9 @@ namespace Com.Solletro.Wormapi
 		static IntPtr n_FormFactor (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.FormFactor ();
 			// NewString hands a new local reference back to the Java caller, which becomes
 			// responsible for it.
-			return JNIEnv.NewString (__ret);
+			return JNIEnv.NewString (__this.FormFactor ());
 		}
 #pragma warning restore 0169
 
@@ -532,8 +517,7 @@ namespace Com.Solletro.Wormapi
 				__args [0] = new JniArgumentValue (obj == null ? IntPtr.Zero : ((global::Java.Lang.Object) obj).Handle);
 				// This is a static call, so it needs only the class resolved through _members and
 				// not an instance.
-				long __result = _members.StaticMethods.InvokeInt64Method ("getCPtr.(Lcom/solletro/wormapi/WormInformation;)J", __args);
-				return __result;
+				return _members.StaticMethods.InvokeInt64Method ("getCPtr.(Lcom/solletro/wormapi/WormInformation;)J", __args);
 			} finally {
 				// Keeps obj reachable until the JNI call has returned. Without it, the peer could
 				// be collected and its handle released while Java is still reading it.
@@ -559,8 +543,7 @@ namespace Com.Solletro.Wormapi
 		static long n_HardwareVersion (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.HardwareVersion ();
-			return __ret;
+			return __this.HardwareVersion ();
 		}
 #pragma warning restore 0169
 
@@ -584,10 +567,9 @@ namespace Com.Solletro.Wormapi
 		static IntPtr n_InitializationState (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.InitializationState ();
 			// Returns a fresh local reference for the Java caller, while the managed wrapper keeps
 			// its own.
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.InitializationState ());
 		}
 #pragma warning restore 0169
 
@@ -609,8 +591,7 @@ namespace Com.Solletro.Wormapi
 		static long n_MaxRegisteredClients (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.MaxRegisteredClients ();
-			return __ret;
+			return __this.MaxRegisteredClients ();
 		}
 #pragma warning restore 0169
 
@@ -632,8 +613,7 @@ namespace Com.Solletro.Wormapi
 		static long n_MaxSignatures (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.MaxSignatures ();
-			return __ret;
+			return __this.MaxSignatures ();
 		}
 #pragma warning restore 0169
 
@@ -655,8 +635,7 @@ namespace Com.Solletro.Wormapi
 		static long n_MaxStartedTransactions (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.MaxStartedTransactions ();
-			return __ret;
+			return __this.MaxStartedTransactions ();
 		}
 #pragma warning restore 0169
 
@@ -680,8 +659,7 @@ namespace Com.Solletro.Wormapi
 		static long n_MaxTimeSynchronizationDelay (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.MaxTimeSynchronizationDelay ();
-			return __ret;
+			return __this.MaxTimeSynchronizationDelay ();
 		}
 #pragma warning restore 0169
 
@@ -703,8 +681,7 @@ namespace Com.Solletro.Wormapi
 		static long n_MaxUpdateDelay (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.MaxUpdateDelay ();
-			return __ret;
+			return __this.MaxUpdateDelay ();
 		}
 #pragma warning restore 0169
 
@@ -750,8 +727,7 @@ namespace Com.Solletro.Wormapi
 		static long n_RegisteredClients (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.RegisteredClients ();
-			return __ret;
+			return __this.RegisteredClients ();
 		}
 #pragma warning restore 0169
 
@@ -773,8 +749,7 @@ namespace Com.Solletro.Wormapi
 		static long n_RemainingSignatures (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.RemainingSignatures ();
-			return __ret;
+			return __this.RemainingSignatures ();
 		}
 #pragma warning restore 0169
 
@@ -796,8 +771,7 @@ namespace Com.Solletro.Wormapi
 		static long n_Size (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.Size ();
-			return __ret;
+			return __this.Size ();
 		}
 #pragma warning restore 0169
 
@@ -819,8 +793,7 @@ namespace Com.Solletro.Wormapi
 		static long n_SoftwareVersion (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.SoftwareVersion ();
-			return __ret;
+			return __this.SoftwareVersion ();
 		}
 #pragma warning restore 0169
 
@@ -842,8 +815,7 @@ namespace Com.Solletro.Wormapi
 		static long n_StartedTransactions (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.StartedTransactions ();
-			return __ret;
+			return __this.StartedTransactions ();
 		}
 #pragma warning restore 0169
 
@@ -865,8 +837,7 @@ namespace Com.Solletro.Wormapi
 		static long n_TarExportSize (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.TarExportSize ();
-			return __ret;
+			return __this.TarExportSize ();
 		}
 #pragma warning restore 0169
 
@@ -888,8 +859,7 @@ namespace Com.Solletro.Wormapi
 		static long n_TarExportSizeInSectors (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.TarExportSizeInSectors ();
-			return __ret;
+			return __this.TarExportSizeInSectors ();
 		}
 #pragma warning restore 0169
 
@@ -911,8 +881,7 @@ namespace Com.Solletro.Wormapi
 		static long n_TimeUntilNextSelfTest (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.TimeUntilNextSelfTest ();
-			return __ret;
+			return __this.TimeUntilNextSelfTest ();
 		}
 #pragma warning restore 0169
 
@@ -934,8 +903,7 @@ namespace Com.Solletro.Wormapi
 		static long n_TimeUntilNextTimeSynchronization (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.TimeUntilNextTimeSynchronization ();
-			return __ret;
+			return __this.TimeUntilNextTimeSynchronization ();
 		}
 #pragma warning restore 0169
 
@@ -959,8 +927,7 @@ namespace Com.Solletro.Wormapi
 		static IntPtr n_TseDescription (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.TseDescription ();
-			return JNIEnv.NewString (__ret);
+			return JNIEnv.NewString (__this.TseDescription ());
 		}
 #pragma warning restore 0169
 
@@ -984,8 +951,7 @@ namespace Com.Solletro.Wormapi
 		static IntPtr n_TsePublicKey (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.TsePublicKey ();
-			return global::Android.Runtime.JNIEnv.NewArray (__ret);
+			return global::Android.Runtime.JNIEnv.NewArray (__this.TsePublicKey ());
 		}
 #pragma warning restore 0169
 
@@ -1007,8 +973,7 @@ namespace Com.Solletro.Wormapi
 		static IntPtr n_TseSerialNumber (IntPtr jnienv, IntPtr native__this)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Solletro.Wormapi.WormInformation> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
-			var __ret = __this.TseSerialNumber ();
-			return global::Android.Runtime.JNIEnv.NewArray (__ret);
+			return global::Android.Runtime.JNIEnv.NewArray (__this.TseSerialNumber ());
 		}
 #pragma warning restore 0169
 

@@ -33,14 +33,12 @@ namespace Com.Solletro.Wormapi.Usb.Internal.Scsibulktransfer.Commands
         [Register("MAX_SHORT")]
         public const long MaxShort = (long)65535L;
 
-        /// <summary>
-        /// The constants above are C# const values, so they are copied into every assembly that
-        /// uses them, and changing one has no effect on callers until those are rebuilt. MaxInt is
-        /// 2^32 − 1 (4294967295) and MaxShort is 2^16 − 1 (65535). Both are unsigned maxima, so
-        /// they are held in long, because Java int and short are signed and cannot represent them.
-        /// The wrapper sizes follow USB Bulk-Only transport: 31 bytes per command block and 13
-        /// bytes per status reply.
-        /// </summary>
+        // The constants above are C# const values, so they are copied into every assembly that
+        // uses them, and changing one has no effect on callers until those are rebuilt. MaxInt is
+        // 2^32 − 1 (4294967295) and MaxShort is 2^16 − 1 (65535). Both are unsigned maxima, so
+        // they are held in long, because Java int and short are signed and cannot represent them.
+        // The wrapper sizes follow USB Bulk-Only transport: 31 bytes per command block and 13
+        // bytes per status reply.
         static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers("com/solletro/wormapi/usb/internal/scsibulktransfer/commands/BulkOnlySCSIConstants", typeof(BulkOnlySCSIConstants));
 
         internal static IntPtr class_ref {
