@@ -1,5 +1,5 @@
 // Stand-in for android.content.res.AssetManager: the app's assets are the files in the Assets folder
-// beside the program (003_GalbeVanDroid/Assets, copied to the output).
+// beside the program (GalbeVan.Droid/Assets, copied to the output).
 using System.IO;
 
 namespace Android.Content.Res
